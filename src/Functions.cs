@@ -145,7 +145,7 @@ namespace CheckList
                     rsErr = MsgManager.GetMessage("M_6319");
                 else
                 {
-                    ofrmSelectCheckList = new frmSelectCheckList(ref oTools, iObjectID, iObjectType);
+                    ofrmSelectCheckList = new frmSelectCheckList(ref oTools, iObjectID, iObjectType, null);
                     ofrmSelectCheckList.iChecklistId = iChecklistId;
                     ofrmSelectCheckList.sCheckListDesc = sChecklistDesc;
                     ofrmSelectCheckList.bCallFromCRCN = true;
@@ -215,6 +215,9 @@ namespace CheckList
             {
                 frmCheckPointUpdations objFrmCheckListStatus = new frmCheckPointUpdations(sCheckListDesc, iCheckList_Trans_Id, IsEditable, iShowMessage, ref oTools);
                 objFrmCheckListStatus.StartPosition = FormStartPosition.CenterScreen;
+                sSQL = new string[] { "*,SELECT OBJ_ID FROM CHKL_TRN_HDR WHERE CHKL_TRN_ID = @p0" };
+                if (oTools.GetData(oTools.Native, sSQL, new object[] { iCheckList_Trans_Id }, ref oDs, ref rsErr) == 1 && oDs.Tables[0].Rows.Count > 0)
+                    objFrmCheckListStatus.iRouting_ID = Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString());
                 objFrmCheckListStatus.ShowDialog();
                 iRet = 1;
             }
@@ -258,19 +261,19 @@ namespace CheckList
                 switch (sObjectName)
                 {
                     case "DOC":
-                        iObjectType = (int)CEnum.ObjectType.Document;
+                        iObjectType = (int)ObjectType.Document;
                         break;
                     case "TSK":
-                        iObjectType = (int)CEnum.ObjectType.Task;
+                        iObjectType = (int)ObjectType.Task;
                         break;
                     case "DCN":
-                        iObjectType = (int)CEnum.ObjectType.DCN;
+                        iObjectType = (int)ObjectType.DCN;
                         break;
                     case "DCR":
-                        iObjectType = (int)CEnum.ObjectType.DCR;
+                        iObjectType = (int)ObjectType.DCR;
                         break;
                     case "WF":
-                        iObjectType = (int)CEnum.ObjectType.WorkFlow;
+                        iObjectType = (int)ObjectType.WorkFlow;
                         break;
                     default:
                         rsErr = oTools.GetMessage(MsgManager.GetMessage("M_6317"), 400133, true);
@@ -284,7 +287,7 @@ namespace CheckList
 
                 if (ObjectId >= 1 & StageId >= 1 && WorkFlowTeamId >= 1)
                 {
-                    if (iObjectType == (int)CEnum.ObjectType.Task)
+                    if (iObjectType == (int)ObjectType.Task)
                     {
                         GetDocumentTypeForTask(ObjectId, ref IS_DOCUMENTTASK, ref DOC_TYPE_CODE, ref rsErr);
                         if (IS_DOCUMENTTASK == 1 && DOC_TYPE_CODE == "")
@@ -293,7 +296,7 @@ namespace CheckList
                             throw new Exception("Error in getting genealogy of the Document Task.");
                         }
                     }
-                    iRet = GetCheckListForRoutingId((int)CEnum.ObjectType.WorkFlow, RoutingID, iRunId, StageId, ref orDts, ref sErr);
+                    iRet = GetCheckListForRoutingId((int)ObjectType.WorkFlow, RoutingID, iRunId, StageId, ref orDts, ref sErr);
                     if (iRet < 0)
                         throw new Exception(sErr);
 
@@ -304,6 +307,7 @@ namespace CheckList
 
                             frmCheckPointUpdations objFrmCheckListStatus = new frmCheckPointUpdations(orDts.Tables[0].Rows[0]["DESCR"].ToString(), Convert.ToInt32(orDts.Tables[0].Rows[0]["CHKL_ID"].ToString()), Convert.ToInt32(orDts.Tables[0].Rows[0]["CHKL_TRN_ID"].ToString()), bIsEdit, ref oTools);
                             objFrmCheckListStatus.StartPosition = FormStartPosition.CenterScreen;
+                            objFrmCheckListStatus.iRouting_ID = RoutingID;
                             objFrmCheckListStatus.ShowDialog();
                             IChecklistStatus = objFrmCheckListStatus.iUChecklistStatus;
                             objFrmCheckListStatus.Close();
@@ -322,7 +326,7 @@ namespace CheckList
                         }
                         else if (orDts.Tables[0].Rows.Count == 0)
                         {
-                            if (iObjectType == (int)CEnum.ObjectType.Task)
+                            if (iObjectType == (int)ObjectType.Task)
                             {
                                 iRet = GetGenoKey(iObjectType, ObjectId, ref iGenoId, ref sErr);
 
@@ -344,7 +348,7 @@ namespace CheckList
                                 if (IS_DOCUMENTTASK == 1)
                                 {
                                     iGenoId = Convert.ToInt32(DOC_TYPE_CODE);
-                                    iRet = GetCheckListForObjects((int)CEnum.ObjectType.Document, iGenoId, StageId, WorkFlowTeamId, ref oDsCheckList, ref rsErr);
+                                    iRet = GetCheckListForObjects((int)ObjectType.Document, iGenoId, StageId, WorkFlowTeamId, ref oDsCheckList, ref rsErr);
                                     if (iRet == -1)
                                     {
                                         iRet = -1;
@@ -361,7 +365,7 @@ namespace CheckList
                                         {
                                             enumRetval = CEnum.ReturnCodes.E_OK;
                                             if (RoutingID > 0)
-                                                enumRetval = oChecklist.MakeCheckList((int)CEnum.ObjectType.WorkFlow, RoutingID, iGenoId, Convert.ToInt32(orNewDr["CHKL_ID"].ToString()), ref iChecklist_Trans_Id, ref rsErr);
+                                                enumRetval = oChecklist.MakeCheckList((int)ObjectType.WorkFlow, RoutingID, iGenoId, Convert.ToInt32(orNewDr["CHKL_ID"].ToString()), ref iChecklist_Trans_Id, ref rsErr);
                                             if (enumRetval == CEnum.ReturnCodes.E_OK)
                                             {
                                                 oRow = orDts.Tables[0].NewRow();
@@ -369,7 +373,7 @@ namespace CheckList
                                                 oRow["CHKL_ID"] = Convert.ToInt32(orNewDr["CHKL_ID"].ToString());
                                                 oRow["DESCR"] = orNewDr["DESCR"].ToString();
                                                 oRow["STATUS"] = (int)CEnum.CheckListStatus.PENDING;
-                                                oRow["OBJ_TYPE"] = (int)CEnum.ObjectType.WorkFlow;
+                                                oRow["OBJ_TYPE"] = (int)ObjectType.WorkFlow;
                                                 oRow["OBJ_ID"] = RoutingID;
                                                 orDts.Tables[0].Rows.Add(oRow);
                                                 orDts.Tables[0].AcceptChanges();
@@ -382,6 +386,7 @@ namespace CheckList
 
                                                 frmCheckPointUpdations objFrmCheckListStatus = new frmCheckPointUpdations(orDts.Tables[0].Rows[0]["DESCR"].ToString(), Convert.ToInt32(orDts.Tables[0].Rows[0]["CHKL_ID"].ToString()), Convert.ToInt32(orDts.Tables[0].Rows[0]["CHKL_TRN_ID"].ToString()), bIsEdit, ref oTools);
                                                 objFrmCheckListStatus.StartPosition = FormStartPosition.CenterScreen;
+                                                objFrmCheckListStatus.iRouting_ID = RoutingID;
                                                 objFrmCheckListStatus.ShowDialog();
                                                 IChecklistStatus = objFrmCheckListStatus.iUChecklistStatus;
                                                 objFrmCheckListStatus.Close();
@@ -407,7 +412,7 @@ namespace CheckList
                                         foreach (DataRow orNewDr in oDsCheckList.Tables[0].Rows)
                                         {
                                             // get the check list transaction id
-                                            sSQL[0] = "*,SELECT CHKL_TRN_ID,CHKL_ID FROM CHKL_TRN_HDR  WHERE CHKL_ID =" + Convert.ToInt32(orNewDr["CHKL_ID"].ToString()) + " AND OBJ_ID= " + RoutingID + " AND OBJ_TYPE =" + (int)CEnum.ObjectType.WorkFlow + "";
+                                            sSQL[0] = "*,SELECT CHKL_TRN_ID,CHKL_ID FROM CHKL_TRN_HDR  WHERE CHKL_ID =" + Convert.ToInt32(orNewDr["CHKL_ID"].ToString()) + " AND OBJ_ID= " + RoutingID + " AND OBJ_TYPE =" + (int)ObjectType.WorkFlow + "";
                                             iRet = oTools.GetData(oTools.Native, sSQL, ref oDsTRNheder, ref rsErr);
                                             if (iRet < 0)
                                             {
@@ -421,7 +426,7 @@ namespace CheckList
                                             {
                                                 if (RoutingID > 0)
                                                 {
-                                                    enumRetval = oChecklist.MakeCheckList((int)CEnum.ObjectType.WorkFlow, RoutingID, iGenoId, Convert.ToInt32(orNewDr["CHKL_ID"].ToString()), ref iChecklist_Trans_Id, ref rsErr);
+                                                    enumRetval = oChecklist.MakeCheckList((int)ObjectType.WorkFlow, RoutingID, iGenoId, Convert.ToInt32(orNewDr["CHKL_ID"].ToString()), ref iChecklist_Trans_Id, ref rsErr);
                                                     if (enumRetval == CEnum.ReturnCodes.E_FAILED)
                                                     {
                                                         continue;
@@ -433,7 +438,7 @@ namespace CheckList
                                             oRow["CHKL_ID"] = Convert.ToInt32(orNewDr["CHKL_ID"].ToString());
                                             oRow["DESCR"] = orNewDr["DESCR"].ToString();
                                             oRow["STATUS"] = (int)CEnum.CheckListStatus.PENDING;
-                                            oRow["OBJ_TYPE"] = (int)CEnum.ObjectType.WorkFlow;
+                                            oRow["OBJ_TYPE"] = (int)ObjectType.WorkFlow;
                                             oRow["OBJ_ID"] = RoutingID;
                                             orDts.Tables[0].Rows.Add(oRow);
                                             orDts.Tables[0].AcceptChanges();
@@ -445,6 +450,7 @@ namespace CheckList
 
                                                 frmCheckPointUpdations objFrmCheckListStatus = new frmCheckPointUpdations(orDts.Tables[0].Rows[0]["DESCR"].ToString(), Convert.ToInt32(orDts.Tables[0].Rows[0]["CHKL_ID"].ToString()), Convert.ToInt32(orDts.Tables[0].Rows[0]["CHKL_TRN_ID"].ToString()), bIsEdit, ref oTools);
                                                 objFrmCheckListStatus.StartPosition = FormStartPosition.CenterScreen;
+                                                objFrmCheckListStatus.iRouting_ID = RoutingID;
                                                 objFrmCheckListStatus.ShowDialog();
                                                 IChecklistStatus = objFrmCheckListStatus.iUChecklistStatus;
                                                 objFrmCheckListStatus.Close();
@@ -487,7 +493,7 @@ namespace CheckList
                                     {
                                         enumRetval = CEnum.ReturnCodes.E_OK;
                                         if (RoutingID > 0)
-                                            enumRetval = oChecklist.MakeCheckList((int)CEnum.ObjectType.WorkFlow, RoutingID, iGenoId, Convert.ToInt32(orNewDr["CHKL_ID"].ToString()), ref iChecklist_Trans_Id, ref rsErr);
+                                            enumRetval = oChecklist.MakeCheckList((int)ObjectType.WorkFlow, RoutingID, iGenoId, Convert.ToInt32(orNewDr["CHKL_ID"].ToString()), ref iChecklist_Trans_Id, ref rsErr);
                                         if (enumRetval == CEnum.ReturnCodes.E_OK)
                                         {
                                             oRow = orDts.Tables[0].NewRow();
@@ -495,7 +501,7 @@ namespace CheckList
                                             oRow["CHKL_ID"] = Convert.ToInt32(orNewDr["CHKL_ID"].ToString());
                                             oRow["DESCR"] = orNewDr["DESCR"].ToString();
                                             oRow["STATUS"] = (int)CEnum.CheckListStatus.PENDING;
-                                            oRow["OBJ_TYPE"] = (int)CEnum.ObjectType.WorkFlow;
+                                            oRow["OBJ_TYPE"] = (int)ObjectType.WorkFlow;
                                             oRow["OBJ_ID"] = RoutingID;
                                             orDts.Tables[0].Rows.Add(oRow);
                                             orDts.Tables[0].AcceptChanges();
@@ -508,6 +514,7 @@ namespace CheckList
 
                                             frmCheckPointUpdations objFrmCheckListStatus = new frmCheckPointUpdations(orDts.Tables[0].Rows[0]["DESCR"].ToString(), Convert.ToInt32(orDts.Tables[0].Rows[0]["CHKL_ID"].ToString()), Convert.ToInt32(orDts.Tables[0].Rows[0]["CHKL_TRN_ID"].ToString()), true, ref oTools);
                                             objFrmCheckListStatus.StartPosition = FormStartPosition.CenterScreen;
+                                            objFrmCheckListStatus.iRouting_ID = RoutingID;
                                             objFrmCheckListStatus.ShowDialog();
                                             IChecklistStatus = objFrmCheckListStatus.iUChecklistStatus;
                                             objFrmCheckListStatus.Close();

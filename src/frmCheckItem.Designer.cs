@@ -449,6 +449,11 @@ namespace CheckList
             {
                 frmCheckListItemMaster fm = new frmCheckListItemMaster(ref oTools, 1);
                 fm.ShowDialog();
+                if (fm.CHKITEM_ID > 0)
+                {
+                    AddNewItemTo_CHKL_DTL_MSTR(iChkID, fm.CHKITEM_ID);
+                    UpdateDatasetandFillGrid(fm.CHKITEM_DESCR, fm.CHKITEM_ID);
+                }
                
             }
             catch (System.Exception ex)

@@ -215,7 +215,11 @@ namespace CheckList
 
 		private void btnSelect_Click(object sender, System.EventArgs e)
 		{
-
+			if (xtlCheckListItems.Selection.Count == 0)
+				return;
+			CHKITEM_ID = Convert.ToInt32(xtlCheckListItems.Selection[0]["ID"].ToString());
+			CHKITEM_DESCR = xtlCheckListItems.Selection[0]["DESCR"].ToString();
+			this.Close();
 		}
 
 		private void DeleteCheckListItem()

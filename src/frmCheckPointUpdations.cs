@@ -1519,7 +1519,7 @@ namespace CheckList
 						return;
 				}
 
-				if (xtlActiveChecklist.Selection.Count > 1)
+				if (xtlActiveChecklist.Selection.Count > 0)
 				{
 					DataTable dtTaskSelected = ((System.Data.DataView)xtlActiveChecklist.DataSource).ToTable().Clone();
 					foreach (TreeListNode row2 in xtlActiveChecklist.Selection)
@@ -1560,7 +1560,7 @@ namespace CheckList
 						if (bAllowMultipleChkList)
 						{
 							oRow = null;
-							oRow = oDsActive.Tables[1].Select("CHECKLIST_ITEM_ID =" + iID + " OR PARENT_ITEM_ID =" + iID + "");
+							oRow = oDsActive.Tables[1].Select("CHECKLIST_ITEM_ID =" + iID + "");
 							if (oRow != null && oRow.Length > 0)
 							{
 								for (int j = 0; j < oRow.Length; j++)

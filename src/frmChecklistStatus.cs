@@ -171,6 +171,7 @@ namespace CheckList
                 frmCheckPointUpdations ofrmCheckPointUpdations = new frmCheckPointUpdations(sDesc, iCkecklist_ID, iChkList_id, bEditing, ref oTools);
                 ofrmCheckPointUpdations.StartPosition = FormStartPosition.CenterScreen;
                 ofrmCheckPointUpdations.iUChecklistStatus = iStatus;
+                ofrmCheckPointUpdations.iRouting_ID = Convert.ToInt32((xtlChecklistStatus.Selection[0]["OBJ_ID"]).ToString());
                 ofrmCheckPointUpdations.ShowDialog();
 
                 iStatus = ofrmCheckPointUpdations.iUChecklistStatus;

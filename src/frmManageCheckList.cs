@@ -329,10 +329,10 @@ namespace CheckList
         }
 
         /// <summary>
-        /// Looks up the task type only when iObj is 2, taking the first column of the first
-        /// WBS_DETAILS row. With no rows, iObjectTypeID keeps its prior value and the result is
-        /// still 1. For other kinds, iRet stays -1. The result is returned through the ref
-        /// parameters.
+        /// Looks up the task type (iObj 2, WBS_DETAILS) or the document type (iObj 1, DOC_INFO),
+        /// taking the first column of the first row into iObjectTypeID and sDocumentType. With no
+        /// rows, both keep their prior values and the result is still 1. For other kinds, iRet
+        /// stays -1. The result is returned through the ref parameters.
         /// </summary>
         private int GetObjectType(int iObj, int iObjId, ref int iObjectTypeID, ref string sDocumentType, ref string sErr)
         {
@@ -340,10 +340,13 @@ namespace CheckList
             sSQL = new string[1];
             try
             {
-                if (iObj == 2)
+                if (iObj == 1 || iObj == 2)
                 {
-                    sSQL[0] = "*,SELECT TASK_TYPE_ID FROM WBS_DETAILS WHERE (TASK_ID =" + iObjId + ")";
-                    iRet = oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErr);
+                    if (iObj == 2)
+                        sSQL[0] = "*,SELECT TASK_TYPE_ID FROM WBS_DETAILS WHERE (TASK_ID =" + iObjId + ")";
+                    else
+                        sSQL[0] = "*,SELECT DOC_TYPE_CODE FROM DOC_INFO WHERE (IDOC_ID = @p0)";
+                    iRet = oTools.GetData(oTools.Native, sSQL, new object[] { iObjId }, ref oDs, ref sErr);
                     if (iRet == -1)
                     {
                         return iRet;
@@ -355,6 +358,7 @@ namespace CheckList
                             // The value is parsed from its string form, so a null or non-numeric
                             // TASK_TYPE_ID throws and is reported through the catch as -1.
                             iObjectTypeID = System.Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString());
+                            sDocumentType = oDs.Tables[0].Rows[0][0].ToString();
                         }
                     }
                     iRet = 1;
@@ -392,6 +396,15 @@ namespace CheckList
                 iSelectedCheckListId = ofrmSelectCheckList.CHK_ID;
                 sSelectedCheckListDesc = ofrmSelectCheckList.DESCR;
                 oCF = new Functions(ref oTools);
+                if (ofrmSelectCheckList.Selected == 1)
+                {
+                    sSQL = new string[] { "INSERT INTO CHKL_OBJ_LINK (OBJ_TYPE, OBJ_ID, CHK_ID) VALUES (@p0, @p1, @p2)" };
+                    string[] sStatus = new string[1];
+                    iRet = oTools.ExecuteSQL(oTools.Native, sSQL, new object[] { iObj, iObjId, iSelectedCheckListId }, ref sStatus, ref sErr);
+                    if (iRet == -1)
+                        MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    FillGrid();
+                }
             }
             catch
             {
@@ -409,11 +422,15 @@ namespace CheckList
                     return;
                 }
 
+                sSQL = new string[] { "DELETE FROM CHKL_OBJ_LINK WHERE OBJ_TYPE = @p0 AND OBJ_ID = @p1 AND CHK_ID = @p2" };
+                string[] sStatus = new string[1];
+                iRet = oTools.ExecuteSQL(oTools.Native, sSQL, new object[] { iObj, iObjId, Convert.ToInt32(xtlCheckList.Selection[0]["CHK_ID"].ToString()) }, ref sStatus, ref sErr);
                 if (iRet == -1)
                 {
                     MessageBox.Show(MsgManager.GetMessage("M_1010") + Environment.NewLine + sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
+                FillGrid();
             }
             catch
             {
@@ -435,6 +452,8 @@ namespace CheckList
             oDsTemp.Tables[0].Rows.Add(oDr);
             // AcceptChanges marks the new row Unchanged rather than Added.
             oDsTemp.AcceptChanges();
+            oDsTemp.Tables[0].PrimaryKey = new DataColumn[] { oDsTemp.Tables[0].Columns["CHK_ID"] };
+            new frmMasterCheckList(ref oTools, ref oDsTemp, iObj == ObjectType.Document ? "Document" : "Task", iObj, sDocumentType, sDocumentType, iObjId).ShowDialog();
         }
 
         private void btnClose_Click(object sender, System.EventArgs e)

@@ -374,9 +374,10 @@ namespace CheckList
 		}
 
 		/// <summary>
-		/// Resets sSQL and sStatus to two empty slots each and sets iRet to 1. If creating
-		/// Functions throws, iRet keeps the caller's value, which is -1 when called from
-		/// btnAdd_Click, so the add is refused.
+		/// Writes the picked checklist for the object: a CHKL_HDR_TRAN row (next CLH_ID, OBJ,
+		/// OBJ_ID, CHK_ID, DESCR, STATUS 0) and a CHKL_DTL_TRAN row per item of the checklist.
+		/// Returns ExecuteSQL's result; if it throws, iRet keeps the caller's value, which is -1
+		/// when called from btnAdd_Click, so the add is refused.
 		/// </summary>
 		private int UpdateTo_CHKL_HDR_TRAN_and_CHKL_DTL_TRAN(string sObjectType, int iObjectID, int CheckListID, ref string sErr)
 		{
@@ -384,8 +385,9 @@ namespace CheckList
 			sStatus = new string[2];
 			try
 			{
-				Functions ofrmFunction = new Functions(ref oTools); 
-				iRet = 1;
+				sSQL[0] = "INSERT INTO CHKL_HDR_TRAN (CLH_ID, OBJ, OBJ_ID, CHK_ID, DESCR, STATUS) SELECT COALESCE((SELECT MAX(CLH_ID) FROM CHKL_HDR_TRAN), 0) + 1, @p0, @p1, CHK_ID, DESCR, 0 FROM CHKL_HDR_MSTR WHERE CHK_ID = @p2";
+				sSQL[1] = "INSERT INTO CHKL_DTL_TRAN (CLH_ID, CLD_ID, DESCR, CH_VALUE, REMARKS) SELECT (SELECT MAX(CLH_ID) FROM CHKL_HDR_TRAN), CHKL_ITEMS.ID, CHKL_ITEMS.DESCR, 0, '' FROM CHKL_DTL_MSTR INNER JOIN CHKL_ITEMS ON CHKL_ITEMS.ID = CHKL_DTL_MSTR.CHK_DET_ID WHERE CHKL_DTL_MSTR.CHK_ID = @p2";
+				iRet = oTools.ExecuteSQL(oTools.Native, sSQL, new object[] { iObject, iObjectID, CheckListID }, ref sStatus, ref sErr);
 
 			}
 			catch(Exception ex)

@@ -57,6 +57,20 @@ namespace CheckList
 
         #region CONSTRUCTOR
 
+        public frmSelectCheckList(ref Tools roTools)
+        {
+            InitializeComponent();
+            oTools = roTools;
+        }
+
+        public frmSelectCheckList(ref Tools roTools, int iObjectType, string sObjectTypeID)
+        {
+            InitializeComponent();
+            oTools = roTools;
+            iObject_Type = iObjectType;
+            sObjectType = sObjectTypeID;
+        }
+
         public frmSelectCheckList(ref Tools roTools, int iObjectType, int iGenoKey)
         {
             InitializeComponent();
@@ -302,7 +316,7 @@ namespace CheckList
                 if (oChecklist.GetList(ref oDs, ref oTools, ref sErr, true) == CEnum.ReturnCodes.OK)
                 {
                     iRet = 1;
-                    if (oDS_Assign != null && oDS_Assign.Tables.Count > 0 && oDS_Assign.Tables[0].Rows.Count > 0)
+                    if (oDS_Assign != null && oDS_Assign.Tables.Count > 0)
                     {
                         if (oDs != null && oDs.Tables.Count > 0)
                         {
@@ -399,6 +413,16 @@ namespace CheckList
 
                 oReq.Token = oTools.sToken;
                 oReq.checklistTransaction = new List<ChecklistTransaction>();
+                if (iObject_ID == -1 && !bCallFromCRCN)
+                {
+                    if (xtlClassType.FocusedNode == null)
+                        return;
+                    iChk_ID = Convert.ToInt32(xtlClassType.FocusedNode["CHECKLIST_ID"].ToString());
+                    sDescr = xtlClassType.FocusedNode["ITEM_DESCRIPTION"].ToString();
+                    iSelected = 1;
+                    this.Close();
+                    return;
+                }
                 if (bCallFromCRCN && xtlClassType.Selection.Count == 0)
                 {
                     return;
@@ -540,6 +564,8 @@ namespace CheckList
 
         private void frmSelectCheckList_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
+            if (iSelected == 1)
+                return;
             iChk_ID = 0;
             sDescr = "";
         }
