@@ -39,12 +39,13 @@ namespace CheckList
                 iRet = oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErr);
                 if (iRet == -1)
                 {
-                    sErr = MsgManager.GetMessage("M_5675");
+                    rsErr = MsgManager.GetMessage("M_5675");
                     return iRet;
                 }
                 if (oDs.Tables[0].Rows.Count == 0)
                 {
-                    sErr = MsgManager.GetMessage("M_5675");
+                    rsErr = MsgManager.GetMessage("M_5675");
+                    iRet = -1;
                     return iRet;
                 }
                 Status = Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString());

@@ -926,6 +926,7 @@ namespace CheckList
 					}
 					if (checklistClosureResponse != null && checklistClosureResponse.ProcessDetails[0].ProcessStatus == (int)NucleusEnumerators.ReturnCode_Nucleus.Success)
 					{
+						iUChecklistStatus = (int)WBizLogics.CEnum.CheckListStatus.CLOSED;
 						FillValues(0);
 					}
 					else if (checklistClosureResponse != null && checklistClosureResponse.ProcessDetails != null && checklistClosureResponse.ProcessDetails.Count > 0)

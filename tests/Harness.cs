@@ -16,11 +16,11 @@ namespace CheckList.Tests
     /// <summary>The test database (CHECKLIST_DB): reloaded from db/schema.sql before each test.</summary>
     public static class Db
     {
-        static string Root()
+        static string Root([System.Runtime.CompilerServices.CallerFilePath] string sFile = "")
         {
             string sDir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(sDir, "db", "schema.sql"))) sDir = Path.GetDirectoryName(sDir);
-            return sDir;
+            while (sDir != null && !File.Exists(Path.Combine(sDir, "db", "schema.sql"))) sDir = Path.GetDirectoryName(sDir);
+            return sDir ?? Path.GetDirectoryName(Path.GetDirectoryName(sFile));
         }
 
         public static readonly string RepoRoot = Root();
@@ -30,6 +30,7 @@ namespace CheckList.Tests
             NpgsqlConnection.ClearAllPools();
             Exec("DROP SCHEMA IF EXISTS dbo CASCADE");
             Exec(File.ReadAllText(Path.Combine(RepoRoot, "db", "schema.sql")));
+            NpgsqlConnection.ClearAllPools();
         }
 
         static NpgsqlCommand Command(NpgsqlConnection oCon, string sSQL, object[] oParams)

@@ -68,8 +68,14 @@ namespace Shared
                         using (NpgsqlCommand oCmd = Command(sEntry.Substring(iComma + 1), oCon, null, oParams))
                         using (NpgsqlDataAdapter oAdapter = new NpgsqlDataAdapter(oCmd))
                             oAdapter.Fill(oTable);
+                        // Through another name: a rename in case only leaves the old name registered,
+                        // and Merge/Copy then see two columns of one name.
                         foreach (DataColumn oCol in oTable.Columns)
-                            oCol.ColumnName = oCol.ColumnName.ToUpperInvariant();
+                        {
+                            string sName = oCol.ColumnName.ToUpperInvariant();
+                            oCol.ColumnName = "\u0001" + oCol.Ordinal;
+                            oCol.ColumnName = sName;
+                        }
                         oDs.Tables.Add(oTable);
                     }
                 }
