@@ -44,26 +44,14 @@ namespace CheckList.Tests
             foreach (int iKey in iKeys.Skip(1)) oTree.FindNodeByKeyID(iKey).Selected = true;
         }
 
-        /// <summary>Drives a modal form once its own loop runs, so that the boxes it opens are answered too;
-        /// a form left open (as after a failure) is closed, and the test's checks of the outcome fail.</summary>
-        public static Action<Form> Drive(Action<Form> fDrive)
-        {
-            return f => f.BeginInvoke((Action)(() =>
-            {
-                try { fDrive(f); }
-                catch (Exception ex) { Console.WriteLine(ex); }
-                if (f.Visible && f.DialogResult == DialogResult.None) f.Close();
-            }));
-        }
-
         /// <summary>Answers the comments dialog with sText (OK).</summary>
         public static Action<Form> Comments(string sText)
         {
-            return Drive(f =>
+            return f =>
             {
                 f.Controls.Find("txtComments", false)[0].Text = sText;
                 ((Button)f.Controls.Find("btnOK", false)[0]).PerformClick();
-            });
+            };
         }
     }
 
@@ -123,7 +111,7 @@ namespace CheckList.Tests
                 object oTicked = null;
                 Action<int, int> fAssign = (iTick, iUntick) =>
                 {
-                    d.OnForm = Chk.Drive(p =>
+                    d.OnForm = (p =>
                     {
                         TreeList c = Chk.Tree(p, "xtlClassType");
                         oTicked = c.FindNodeByKeyID(200)["ICHK"];

@@ -49,7 +49,7 @@ namespace CheckList.Tests
             Tools oTools = Ui.Login();
             string sErr = "";
             object[] oShown = null;
-            using (new Dialogs(Chk.Drive(f => oShown = Nodes(f, "xtlActiveChecklist", "ITEM_DESCRIPTION"))))
+            using (new Dialogs(f => oShown = Nodes(f, "xtlActiveChecklist", "ITEM_DESCRIPTION")))
                 Assert.Equal(1, new Functions(ref oTools).ShowCheckListTrans("Release checks", iTrn, true, true, ref sErr));
             Assert.Equal(new object[] { "Release checks" }, oShown);
         }
@@ -65,13 +65,13 @@ namespace CheckList.Tests
             int iLeft = -1;
             using (var d = new Dialogs())
             {
-                d.OnForm = Chk.Drive(f =>
+                d.OnForm = f =>
                 {
                     Chk.Pick(Chk.Tree(f, "xtlActiveChecklist"), 100);
                     Ui.Call(f, "tsbCheckUncheck_Click");
                     Ui.Call(f, "tsbSave_Close_Click");
                     iLeft = Chk.Tree(f, "xtlActiveChecklist").Nodes.Count;
-                });
+                };
                 Assert.Equal(1, oFunctions.UpdateCheckList("TSK", 12, 3, 2, 1, 0, ref sErr));
                 Assert.Equal(new[] { "Saved successfully." }, d.Messages);
             }
@@ -98,7 +98,7 @@ namespace CheckList.Tests
             string sGot = "";
             Form oShown = null;
             object[] oRows = null;
-            using (new Dialogs(Chk.Drive(f => { oShown = f; oRows = Nodes(f, f is frmChecklistStatus ? "xtlChecklistStatus" : "xtlActiveChecklist", f is frmChecklistStatus ? "DESCR" : "ITEM_DESCRIPTION"); })))
+            using (new Dialogs(f => { oShown = f; oRows = Nodes(f, f is frmChecklistStatus ? "xtlChecklistStatus" : "xtlActiveChecklist", f is frmChecklistStatus ? "DESCR" : "ITEM_DESCRIPTION"); }))
                 new Functions(ref oTools).UpdateCheckList(sObject, iObj, 3, iStage, 1, 0, ref sGot);
             Assert.Equal(sErr.StartsWith("M_") ? MsgManager.GetMessage(sErr) : sErr, sGot);
             Assert.DoesNotContain("M_", sGot);
@@ -119,7 +119,7 @@ namespace CheckList.Tests
             object[] oShown = null, oBefore = null, oAfter = null;
             using (var d = new Dialogs())
             {
-                d.OnForm = Chk.Drive(f =>
+                d.OnForm = f =>
                 {
                     if (f is frmCheckPointUpdations) { oShown = Nodes(f, "xtlActiveChecklist", "CHECKLIST_ITEM_ID"); return; }
                     TreeList t = Chk.Tree(f, "xtlChecklistStatus");
@@ -133,7 +133,7 @@ namespace CheckList.Tests
                     t.Nodes[0].Selected = true;
                     Ui.Call(f, "btnClose_Click");
                     oAfter = Nodes(f, "xtlChecklistStatus", "STATUS_DESC");
-                });
+                };
                 Assert.Equal(1, oFunctions.UpdateCheckList("TSK", 12, 3, 2, 1, 0, ref sErr));
                 Assert.Equal(new[] { MsgManager.GetMessage("M_2367") }, d.Messages);
             }
@@ -166,7 +166,7 @@ namespace CheckList.Tests
             string sDesc = "", sErr = "";
             foreach (int iPick in new[] { 100, 200 })
             {
-                using (new Dialogs(Chk.Drive(f => { Chk.Tree(f, "xtlClassType").FocusedNode = Chk.Tree(f, "xtlClassType").FindNodeByKeyID(iPick); Ui.Call(f, "btnSelect_Click"); })))
+                using (new Dialogs(f => { Chk.Tree(f, "xtlClassType").FocusedNode = Chk.Tree(f, "xtlClassType").FindNodeByKeyID(iPick); Ui.Call(f, "btnSelect_Click"); }))
                     Assert.Equal(1, new Functions(ref oTools).Select_CheckList(1, 12, ref iChk, ref sDesc, ref sErr));
                 Assert.Equal(iPick, iChk);
                 Assert.Equal(iPick == 100 ? "Release checks" : "Safety checks", sDesc);

@@ -129,8 +129,8 @@ namespace CheckList.Tests
 
     /// <summary>
     /// Answers the modal windows that open while it is alive: a message box's text is recorded and
-    /// answered with Answer (default Yes/OK); any other form goes to OnForm, which drives it (and
-    /// should close it); without OnForm it is closed.
+    /// answered with Answer (default Yes/OK); any other form goes to OnForm, which drives it;
+    /// without OnForm it is closed.
     /// </summary>
     public sealed class Dialogs : IDisposable
     {
@@ -167,7 +167,15 @@ namespace CheckList.Tests
                     oForm.DialogResult = eAnswer;
                     oForm.Close();
                 }
-                else if (OnForm != null) OnForm(oForm);
+                else if (OnForm != null)
+                    // once the form's own loop runs, so that the boxes it opens are answered too; a form
+                    // left open (as after a failure) is closed, and the test's checks of the outcome fail
+                    oForm.BeginInvoke((Action)(() =>
+                    {
+                        try { OnForm(oForm); }
+                        catch (Exception ex) { Console.WriteLine(ex); }
+                        if (oForm.Visible && oForm.DialogResult == DialogResult.None) oForm.Close();
+                    }));
                 else oForm.Close();
             }
         }

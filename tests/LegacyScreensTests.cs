@@ -22,15 +22,13 @@ namespace CheckList.Tests
         {
             return t.FocusedNode = t.Nodes.Single(n => Convert.ToString(n[sField]) == Convert.ToString(oValue));
         }
-        /// <summary>Presses a dialog's button; closes the dialog if the button left it open, so that a fault fails rather than hangs.</summary>
-        static void Press(Form f, string sButton) { Ui.Call(f, sButton); if (f.Visible) f.Close(); }
         static object[] Ids(string sSQL) { return Db.Rows(sSQL).Rows.Cast<DataRow>().Select(r => r[0]).ToArray(); }
         static string M(string sCode) { return MsgManager.GetMessage(sCode); }
 
         /// <summary>Answers the checklist picker (J12) by focusing checklist iChk and pressing Select.</summary>
         static Action<Form> Pick(int iChk)
         {
-            return f => { Focus(Tree(f, "xtlClassType"), "CHECKLIST_ID", iChk); Press(f, "btnSelect_Click"); };
+            return f => { Focus(Tree(f, "xtlClassType"), "CHECKLIST_ID", iChk); Ui.Call(f, "btnSelect_Click"); };
         }
 
         static void Headers(string sValues) { Db.Exec("INSERT INTO CHKL_HDR_MSTR (CHK_ID, OBJ_TYPE, OBJ_SUBTYPE, DESCR) VALUES " + sValues); }
@@ -129,7 +127,7 @@ namespace CheckList.Tests
             Headers("(1, 5, 'WF', 'Release')");
             Db.Exec("INSERT INTO CHKL_ITEMS VALUES (10, 'Signed'), (11, 'Tagged'); INSERT INTO CHKL_DTL_MSTR VALUES (1, 10)");
             Tools oTools = Ui.Login();
-            Action<Form> oPickItem = m => { Focus(Tree(m, "xtlCheckListItems"), "ID", 11); Press(m, "btnSelect_Click"); };
+            Action<Form> oPickItem = m => { Focus(Tree(m, "xtlCheckListItems"), "ID", 11); Ui.Call(m, "btnSelect_Click"); };
             using (var d = new Dialogs(oPickItem))
             {
                 var f = Ui.Show(new frmCheckItem(ref oTools, "Release", 1));
@@ -231,7 +229,7 @@ namespace CheckList.Tests
             Db.Exec("INSERT INTO CHKL_ITEMS VALUES (3, 'Signed'), (5, 'Tagged'); INSERT INTO CHKL_DTL_MSTR VALUES (1, 5)");
             Tools oTools = Ui.Login();
             string sText = "Approved";
-            using (var d = new Dialogs(e => { Type(e, "txtItemDescr", sText); Press(e, "btnOK_Click"); }))
+            using (var d = new Dialogs(e => { Type(e, "txtItemDescr", sText); Ui.Call(e, "btnOK_Click"); }))
             {
                 var f = Ui.Show(new frmCheckItemsList("Classic", ref oTools));
                 TreeList t = Tree(f, "xtlCheckListItems");
