@@ -59,7 +59,8 @@ namespace CheckListHost
                 Console.Error.WriteLine("no form CheckList." + args[0]);
                 return 2;
             }
-            foreach (ConstructorInfo oCtor in oType.GetConstructors().OrderBy(c => c.GetParameters().Count(p => p.ParameterType == typeof(string))))
+            foreach (ConstructorInfo oCtor in oType.GetConstructors().OrderBy(c => c.GetParameters().Any(p => Element(p) == typeof(Tools)) ? 0 : 1)
+                .ThenBy(c => c.GetParameters().Count(p => p.ParameterType == typeof(string))))
             {
                 object[] oArgs = Convert(oCtor.GetParameters(), sArgs, oTools);
                 if (oArgs == null) continue;

@@ -593,7 +593,7 @@ namespace CheckList
                         break;
                     case "Work Flow":
                         txtObjectType.Text = "Work Flow";
-                        sObjectTypeSelected = "Work Flow";
+                        sObjectTypeSelected = "WF";
                         break;
                     default:
                         break;

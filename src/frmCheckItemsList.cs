@@ -113,6 +113,7 @@ namespace CheckList
 
             resources.ApplyResources(this.btnClose, "btnClose");
             this.btnClose.Name = "btnClose";
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 
             this.xtlCheckListItems.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
                 this.tlcCheckList,
@@ -425,6 +426,11 @@ namespace CheckList
         #region Events
 
         
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
         private void btnAdd_Click(object sender, EventArgs e)
         {
             try

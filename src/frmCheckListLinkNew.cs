@@ -87,6 +87,7 @@ namespace CheckList
 
             resources.ApplyResources(this.btnClose, "btnClose");
             this.btnClose.Name = "btnClose";
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 
             resources.ApplyResources(this.splitContainer1, "splitContainer1");
             this.splitContainer1.Name = "splitContainer1";
@@ -175,6 +176,11 @@ namespace CheckList
         #endregion
 
         #region Events
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
 
         private void btnAdd_Click(object sender, EventArgs e)
         {

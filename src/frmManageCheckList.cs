@@ -440,10 +440,12 @@ namespace CheckList
 
         private void btnUpdate_Click(object sender, System.EventArgs e)
         {
-            oDsTemp = new DataSet();
+            if (xtlCheckList.Selection.Count == 0)
+                return;
             // DataSet.Clone copies only the table structure, so the one row added below is the
-            // only data in oDsTemp. This depends on FillGrid having loaded oDsCheckList.
-            oDsTemp = this.oDsCheckList.Clone();
+            // only data in oDsTemp. It clones the DataSet the list shows: oDsCheckList, or in
+            // stage mode oDsTemp from FillGridforWF.
+            oDsTemp = (iStageId == 0 ? this.oDsCheckList : oDsTemp).Clone();
             DataRow oDr = oDsTemp.Tables[0].NewRow();
             // Reads the first selected node; with MultiSelect on, any further selected nodes are
             // ignored here.
@@ -520,10 +522,9 @@ namespace CheckList
                     sErr = MsgManager.GetMessage("M_6003");
                     return iRet;
                 }
-                // Only CHK_ID is selected, so the DESCR column has no matching field in this
-                // result. The document type passes through CompileSQL before it is placed between
-                // the quotes.
-                sSQL[0] = "*,SELECT dbo.WF_TEAM_STAGE_CHK_LST_DET.CHK_ID FROM   dbo.WF_TEAM_STAGE_CHK_LST_DET INNER JOIN    dbo.CHKL_HDR_MSTR ON dbo.WF_TEAM_STAGE_CHK_LST_DET.CHK_ID = dbo.CHKL_HDR_MSTR.CHK_ID" +
+                // The document type passes through CompileSQL before it is placed between the
+                // quotes.
+                sSQL[0] = "*,SELECT dbo.WF_TEAM_STAGE_CHK_LST_DET.CHK_ID, dbo.CHKL_HDR_MSTR.DESCR FROM   dbo.WF_TEAM_STAGE_CHK_LST_DET INNER JOIN    dbo.CHKL_HDR_MSTR ON dbo.WF_TEAM_STAGE_CHK_LST_DET.CHK_ID = dbo.CHKL_HDR_MSTR.CHK_ID" +
                     " WHERE (dbo.WF_TEAM_STAGE_CHK_LST_DET.STAGE_ID =" + iStageId + ") AND (dbo.CHKL_HDR_MSTR.OBJ_TYPE = " + iObj + ") AND (dbo.CHKL_HDR_MSTR.OBJ_SUBTYPE = '" + oTools.CompileSQL(sDocumentType) + "')";
 
                 iRet = oTools.GetData(oTools.Native, sSQL, ref oDsTemp, ref sErr);

@@ -283,16 +283,18 @@ namespace CheckList
 					oDr["CHK_ID"] = ofrmSelectCheckList.CHK_ID;
                     
 					iCheckListID = ofrmSelectCheckList.CHK_ID;
+					// Listed first, so a checklist already in the list is refused before anything is written.
+					oDsMaster.Tables[0].Rows.Add(oDr);
                     
 					iRet = UpdateTo_CHKL_HDR_TRAN_and_CHKL_DTL_TRAN(sObjectType, iObjectID , iCheckListID, ref sErr);
               
 					if(iRet==-1)
 					{
+						oDsMaster.Tables[0].Rows.Remove(oDr);
 						MessageBox.Show(WMsg.MsgManager.GetMessage("M_4385") + System.Environment.NewLine + sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 						return;
 					}
                     
-					oDsMaster.Tables[0].Rows.Add(oDr);
 					oDsMaster.AcceptChanges();
 					ofrmSelectCheckList.Close();
 					xtlMasterCheckList.Nodes.LastNode.Selected = true;

@@ -153,6 +153,7 @@ namespace CheckList
             // 
             resources.ApplyResources(this.btnExit, "btnExit");
             this.btnExit.Name = "btnExit";
+            this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
             // 
             // xtlObjectType
             // 
@@ -192,7 +193,7 @@ namespace CheckList
             // 
             // tlcClassId
             // 
-            this.tlcClassId.FieldName = "ID";
+            this.tlcClassId.FieldName = "CHK_ID";
             this.tlcClassId.Name = "tlcClassId";
             this.tlcClassId.OptionsColumn.AllowMoveToCustomizationForm = false;
             // 
@@ -324,6 +325,11 @@ namespace CheckList
                         
 		}
 
+		private void btnExit_Click(object sender, System.EventArgs e)
+		{
+			this.Close();
+		}
+
 		private void xtlObjectType_SelectionChanged(object sender, System.EventArgs e)
 		{
 			SelectionChanged();
@@ -369,10 +375,12 @@ namespace CheckList
 		{
 			try
 			{
+					sErr = "";
 					iRet = AddCheckList(ref sErr);
 					if(iRet == -1)
 						throw new Exception(sErr);
-					
+					if(iRet == 1)
+						SelectionChanged();
 							
 			}
 
@@ -528,7 +536,7 @@ namespace CheckList
 
 		
 		/// <summary>
-		/// Opens the checklist picker for the current kind and the first selected type, then
+		/// Opens the checklist picker for the current kind and the first selected type; when a checklist is picked it
 		/// inserts one link row with OBJ_TYPE = type ID, OBJ_ID = kind code and CHK_ID = the picked
 		/// checklist. For example, type 7, Task (2) and checklist 15 give VALUES (7,2,15). Any
 		/// error, including having no selected type, becomes rsErr and is thrown.
@@ -556,6 +564,9 @@ namespace CheckList
 
 				iSelectedCheckListId = ofrmSelectCheckList.CHK_ID;
 				sSelectedCheckListDesc = ofrmSelectCheckList.DESCR;
+				// Exit in the picker hands back no checklist, and nothing is inserted.
+				if(ofrmSelectCheckList.Selected != 1)
+					return 0;
 
 				sSQL[0] = "INSERT INTO CHKL_OBJ_LINK (OBJ_TYPE, OBJ_ID, CHK_ID) VALUES (" 
 					+ Convert.ToInt32(xtlObjectType.Selection[0].GetValue("id").ToString()) + "," 

@@ -49,8 +49,6 @@ namespace CheckList.Tests
                 Assert.Equal(new[] { "Release" }, Col(t, "DESCR"));
                 Ui.Call(f, "btnSearch_Click");
                 Assert.Equal(new[] { "Release", "Hand-over" }, Col(t, "DESCR"));
-                cmb.SelectedIndex = 0;
-                cmb.SelectedIndex = 4;
                 Type(f, "txtDescr", " Closing ");
                 Ui.Call(f, "btnAdd_Click");
                 DataRow r = Db.Rows("SELECT *, LAST_EDITED_ON > LOCALTIMESTAMP - interval '1 minute' AS RECENT FROM CHKL_HDR_MSTR WHERE CHK_ID = 8").Rows[0];
@@ -259,15 +257,35 @@ namespace CheckList.Tests
         {
             Db.Reset();
             Db.Exec("INSERT INTO CHKL_ITEMS VALUES (1, 'Alpha'), (2, 'alpine'), (3, 'Beta'), (4, 'Salt')");
-            Tools oTools = Ui.Login();
+            string[] sShown = null;
+            bool bClosed = false;
             using (new Dialogs())
+            using (var oTimer = new Timer { Interval = 50 })
             {
-                var f = Ui.Show(new frmCheckItemsList("Classic", ref oTools));
-                Ui.Get<ToolStripComboBox>(f, "tsbCmbLookFor").Text = "aL";
-                Ui.Call(f, "btnSearch_Click");
-                Assert.Equal(new[] { "Alpha", "alpine" }, Col(Tree(f, "xtlCheckListItems"), "DESCR"));
-                f.Close();
+                oTimer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.OfType<frmCheckItemsList>().FirstOrDefault();
+                    if (f == null || !f.Visible) return;
+                    oTimer.Stop();
+                    try
+                    {
+                        Ui.Get<ToolStripComboBox>(f, "tsbCmbLookFor").Text = "aL";
+                        Ui.Call(f, "btnSearch_Click");
+                        sShown = Col(Tree(f, "xtlCheckListItems"), "DESCR");
+                    }
+                    finally
+                    {
+                        Ui.Get<ToolStripButton>(f, "btnClose").PerformClick();
+                        bClosed = !f.Visible;
+                        f.Close();
+                    }
+                };
+                oTimer.Start();
+                Ui.Login();
+                Assert.Equal(0, CheckListHost.Program.Main(new[] { "frmCheckItemsList", "Classic" }));
             }
+            Assert.Equal(new[] { "Alpha", "alpine" }, sShown);
+            Assert.True(bClosed);
         }
 
         [Fact]
@@ -289,11 +307,20 @@ namespace CheckList.Tests
                 Assert.Equal(new[] { "Drawing", "Spec" }, Col(tTypes, "DESCR"));
                 Focus(tTypes, "ID", 3);
                 Assert.Equal(new[] { "Spec review" }, Col(tLinks, "DESCR"));
+                d.OnForm = p => Ui.Call(p, "btnExit_Click");
                 Ui.Call(f, "btnAddClass_Click");
-                Assert.IsType<frmSelectCheckList>(d.Seen.Single());
+                d.OnForm = Pick(1);
+                Ui.Call(f, "btnAddClass_Click");
+                Assert.Single(d.Messages);
+                d.OnForm = Pick(2);
+                Ui.Call(f, "btnAddClass_Click");
+                Assert.Equal(3, d.Seen.OfType<frmSelectCheckList>().Count());
                 Assert.Equal(new object[] { 1, 2 }, Ids("SELECT CHK_ID FROM CHKL_OBJ_LINK WHERE OBJ_TYPE = 3 AND OBJ_ID = 1 ORDER BY 1"));
-                Assert.Empty(d.Messages);
-                f.Close();
+                Assert.Single(d.Messages);
+                var oIdColumn = Ui.Get<DevExpress.XtraTreeList.Columns.TreeListColumn>(f, "tlcClassId");
+                Assert.Equal(new object[] { 1, 2 }, tLinks.Nodes.Select(n => n[oIdColumn]).OrderBy(o => o).ToArray());
+                Ui.Get<Button>(f, "btnExit").PerformClick();
+                Assert.False(f.Visible);
             }
         }
 
@@ -329,6 +356,11 @@ namespace CheckList.Tests
                 var g = Ui.Show(new frmManageCheckList(ref oTools, 1, 7));
                 Assert.Equal(new[] { "Spec review" }, Col(Tree(g, "xtlCheckList"), "DESCR"));
                 g.Close();
+                int iSeen = d.Seen.Count;
+                var h = Ui.Show(new frmManageCheckList(ref oTools, 2, 99));
+                Ui.Call(h, "btnUpdate_Click");
+                Assert.Equal(iSeen, d.Seen.Count);
+                h.Close();
             }
         }
 
@@ -341,13 +373,18 @@ namespace CheckList.Tests
             Db.Exec("INSERT INTO WBS_TASK_TYPE_MSTR VALUES (8, 'Coding'); INSERT INTO WBS_DETAILS VALUES (12, 8, NULL)");
             Db.Exec("INSERT INTO WF_TEAM_STAGE_DET VALUES (9, 1, 'Review'); INSERT INTO WF_TEAM_STAGE_CHK_LST_DET VALUES (9, 1), (9, 2), (9, 3)");
             Tools oTools = Ui.Login();
-            using (new Dialogs())
+            DataTable oHanded = null;
+            using (new Dialogs(m => { oHanded = Ui.Get<DataSet>(m, "oDsMaster").Tables[0]; m.Close(); }))
             {
                 foreach (int[] o in new[] { new[] { 1, 7, 1 }, new[] { 2, 12, 3 } })
                 {
                     var f = Ui.Show(new frmManageCheckList(ref oTools, o[0], o[1], 9));
-                    Assert.Equal(new[] { o[2].ToString() }, Col(Tree(f, "xtlCheckList"), "CHK_ID"));
+                    string sDescr = o[0] == 1 ? "Spec review" : "Build";
+                    Assert.Equal(new[] { sDescr }, Col(Tree(f, "xtlCheckList"), "DESCR"));
                     Assert.False(Enabled(f, "btnAdd") || Enabled(f, "btnDelete"));
+                    Focus(Tree(f, "xtlCheckList"), "CHK_ID", o[2]);
+                    Ui.Call(f, "btnUpdate_Click");
+                    Assert.Equal(new object[] { o[2], sDescr }, oHanded.Rows.Cast<DataRow>().Single().ItemArray);
                     f.Close();
                 }
             }
@@ -375,11 +412,15 @@ namespace CheckList.Tests
                 Assert.Equal(new object[] { 1, 2, 12, 2, "Test", 0 }, Db.Rows("SELECT CLH_ID, OBJ, OBJ_ID, CHK_ID, DESCR, STATUS FROM CHKL_HDR_TRAN").Rows.Cast<DataRow>().Single().ItemArray);
                 Assert.Equal(new object[] { 10, 11 }, Ids("SELECT CLD_ID FROM CHKL_DTL_TRAN WHERE CLH_ID = 1 AND CH_VALUE = 0 ORDER BY 1"));
                 Assert.Equal(new[] { "Build", "Test" }, Col(t, "DESCR"));
+                Assert.Empty(d.Messages);
+                Ui.Call(f, "btnAdd_Click");
+                Assert.Single(d.Messages);
+                Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM CHKL_HDR_TRAN"));
+                Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM CHKL_DTL_TRAN"));
                 Focus(t, "CHK_ID", 1);
                 Ui.Call(f, "btnDelete_Click");
                 Assert.Equal(new object[] { 2 }, oDs.Tables[0].Rows.Cast<DataRow>().Select(r => r["CHK_ID"]).ToArray());
                 Assert.Equal(new[] { "Test" }, Col(t, "DESCR"));
-                Assert.Empty(d.Messages);
                 f.Close();
             }
         }
@@ -455,7 +496,8 @@ namespace CheckList.Tests
                 Assert.True(Ui.Get<ToolStripButton>(f, "btnClose").Available);
                 Ui.Call(f, "btnAdd_Click");
                 Assert.IsType<CheckListSearch>(d.Seen.Single());
-                f.Close();
+                Ui.Get<ToolStripButton>(f, "btnClose").PerformClick();
+                Assert.False(f.Visible);
                 DataSet oDs = new DataSet();
                 DataTable oTable = oDs.Tables.Add();
                 oTable.Columns.Add("CHK_ID", typeof(int));
