@@ -89,6 +89,16 @@ namespace CheckList
                 {
                     ofrmSelectCheckList = new frmSelectCheckList(ref oTools, iObjectType, intShow);
                     ofrmSelectCheckList.ShowDialog();
+                    // The picked checklist becomes a checklist transaction of the object.
+                    int iGenoKey = 0;
+                    if (ofrmSelectCheckList.Selected == 1 && GetGenoKey(iObjectType, iObjectID, ref iGenoKey, ref rsErr) == 1)
+                        enumRetval = oChecklist.MakeCheckList(iObjectType, iObjectID, iGenoKey, ofrmSelectCheckList.CHK_ID, ref riChecklistTrnsID, ref rsErr);
+                    iRet = -1;
+                    if (enumRetval == CEnum.ReturnCodes.E_OK)
+                    {
+                        CheckListDescription = ofrmSelectCheckList.DESCR;
+                        iRet = 1;
+                    }
                 }
             }
             catch (Exception objException)
@@ -120,6 +130,7 @@ namespace CheckList
                 {
                     ofrmSelectCheckList = new frmSelectCheckList(ref oTools, iObjectID, iObjectType, oDsAssign);
                     ofrmSelectCheckList.ShowDialog();
+                    iRet = 1;
                 }
 
             }
@@ -547,6 +558,8 @@ namespace CheckList
                 else
                 {
                     rsErr = MsgManager.GetMessage("M_6317");
+                    iRet = -1;
+                    return iRet;
                 }
                 iRet = 1;
             }

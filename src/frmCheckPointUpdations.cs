@@ -210,7 +210,7 @@ namespace CheckList
 				if (itabindex == 0)
 				{
 					xtlActiveChecklist.ClearNodes();
-					if ((oChklist.GetActiveCheckList(iUObjectType, iUObjectID, ref oDsActive, ref oTools, ref sErr, this.iRouting_ID, bFrom_Workflow)) == -1)
+					if ((oChklist.GetActiveCheckList(iUObjectType, iUObjectID, ref oDsActive, ref oTools, ref sErr, this.iRouting_ID, bFrom_Workflow, iUChecklistTransID)) == -1)
 						throw new System.Exception(sErr);
 
 					if (oDsActive != null && oDsActive.Tables.Count > 1 && oDsActive.Tables[1].Rows.Count > 0)
@@ -694,7 +694,8 @@ namespace CheckList
 					System.Windows.Forms.MessageBox.Show(error.Message, oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
-		private void Save()
+		/// <summary>Posts the active checklists' status and remarks; true when the post succeeded.</summary>
+		private bool Save()
 		{
 			DataRow[] drCheckItems = null;
 			string sErr = string.Empty;
@@ -876,6 +877,7 @@ namespace CheckList
 				{
 					System.Windows.Forms.MessageBox.Show("Saved successfully.", oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Information);
 					FillValues(0, true);
+					return true;
 				}
 			}
 			catch (System.Exception error)
@@ -889,6 +891,7 @@ namespace CheckList
 				if (error.Message.ToString().Trim().Length > 0)
 					System.Windows.Forms.MessageBox.Show(error.Message, oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
+			return false;
 		}
 
 		private void CloseChecklist()
@@ -962,8 +965,8 @@ namespace CheckList
 		{
 			try
 			{
-				Save();
-				CloseChecklist();
+				if (Save())
+					CloseChecklist();
 			}
 			catch (System.Exception error)
 			{

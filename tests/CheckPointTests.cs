@@ -89,12 +89,17 @@ namespace CheckList.Tests
                 Ui.Call(f, "tsbSave_Click");
                 Assert.Equal(new[] { "Saved successfully." }, d.Messages);
                 Assert.Equal(new object[] { 1, "seen", "typed" }, new[] { Chk.Item(-12), Chk.Item(-15, "ITEM_REMARKS"), Chk.Item(-14, "ITEM_REMARKS") });
+                t.Selection.Clear();
+                Ui.Call(f, "tsbSave_Close_Click");
+                Assert.Equal("Please select any checklist.", d.Last);
+                Assert.Equal(0, Db.Scalar("SELECT CHECKLIST_STATUS FROM CHECKLIST_TRIGGER"));
+                Chk.Pick(t, 100);
                 Ui.Call(f, "tsbSave_Close_Click");
                 Assert.Equal(0, t.Nodes.Count);
                 Assert.Equal(1, Db.Scalar("SELECT CHECKLIST_STATUS FROM CHECKLIST_TRIGGER"));
                 Ui.Get<TabControl>(f, "tbChecklists").SelectedTab = Ui.Get<TabPage>(f, "tpCompletedChecklists");
                 Assert.Equal("Release checks", Grid(f, "grdUsers")[0]["ITEM_DESCRIPTION"]);
-                Assert.Equal(2, d.Messages.Count);
+                Assert.Equal(3, d.Messages.Count);
                 f.Close();
             }
         }
@@ -272,6 +277,7 @@ namespace CheckList.Tests
         [InlineData(0, 1, "bob", Refuse, null)]
         [InlineData(1, 0, "admin", Refuse, null)]
         [InlineData(1, 1, "admin", Ask, "N/A")]
+        [InlineData(1, 1, "admin", Ask, null)]
         [InlineData(1, 1, "bob", Refuse, null)]
         public void Save_OpenCheckpoints_SysConfigAndRightDecide(int iToBeCompleted, int iClosePoints, string sLogin, string sAsked, string sRemark)
         {
@@ -279,12 +285,17 @@ namespace CheckList.Tests
             Chk.Assign(100, 0, 7);
             Db.Exec("UPDATE SYS_CONFIG SET CHKLST_TOBE_COMPLETED = @p0, CLOSE_CHK_PNTS_ON_CHKL_CLOSING = @p1", iToBeCompleted, iClosePoints);
             Tools oTools = Ui.Login(sLogin);
-            using (var d = new Dialogs())
+            using (var d = new Dialogs { Answer = sAsked == Ask && sRemark == null ? DialogResult.No : DialogResult.Yes })
             {
                 var f = Open(0, 7, ref oTools);
                 Ui.Call(f, "tsbSave_Click");
                 Assert.Equal(new[] { sAsked, "Saved successfully." }.Where(m => m != null), d.Messages);
                 Assert.Equal(sRemark ?? (object)DBNull.Value, Chk.Item(-14, "ITEM_REMARKS") ?? DBNull.Value);
+                // the server closes a checklist with open checkpoints only while CHKLST_TOBE_COMPLETED is 0
+                bool bCloses = iToBeCompleted == 0 || sRemark != null;
+                Ui.Call(f, "tsbSave_Close_Click");
+                Assert.Equal(bCloses ? 1 : 0, Db.Scalar("SELECT CHECKLIST_STATUS FROM CHECKLIST_TRIGGER"));
+                Assert.Equal(bCloses ? "Saved successfully." : Refuse, d.Last);
                 f.Close();
             }
         }

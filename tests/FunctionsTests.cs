@@ -46,6 +46,7 @@ namespace CheckList.Tests
         {
             Chk.Seed();
             int iTrn = Trn(100);
+            Trn(200);
             Tools oTools = Ui.Login();
             string sErr = "";
             object[] oShown = null;
@@ -99,7 +100,7 @@ namespace CheckList.Tests
             Form oShown = null;
             object[] oRows = null;
             using (new Dialogs(f => { oShown = f; oRows = Nodes(f, f is frmChecklistStatus ? "xtlChecklistStatus" : "xtlActiveChecklist", f is frmChecklistStatus ? "DESCR" : "ITEM_DESCRIPTION"); }))
-                new Functions(ref oTools).UpdateCheckList(sObject, iObj, 3, iStage, 1, 0, ref sGot);
+                Assert.Equal(sErr == "" ? 1 : -1, new Functions(ref oTools).UpdateCheckList(sObject, iObj, 3, iStage, 1, 0, ref sGot));
             Assert.Equal(sErr.StartsWith("M_") ? MsgManager.GetMessage(sErr) : sErr, sGot);
             Assert.DoesNotContain("M_", sGot);
             Assert.Equal(sForm, oShown?.Name);
@@ -139,7 +140,7 @@ namespace CheckList.Tests
             }
             Assert.Equal(new object[] { "Open", "Open" }, oBefore);
             Assert.Equal(new object[] { "Close", "Close" }, oAfter);
-            Assert.Contains(200, oShown);
+            Assert.Equal(new object[] { 200 }, oShown);
             Assert.Equal(40m, Db.Scalar("SELECT PERCENTAGE_COMPL FROM CHKL_TRN_HDR WHERE CHKL_TRN_ID = @p0", iTrn2));
             Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM CHKL_TRN_HDR WHERE STATUS = 1"));
             Assert.Equal(1, oFunctions.IChecklistStatus);
@@ -175,17 +176,25 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void SelectCheckList_OpensPicker_NegativeTypeOrIdGivesM6319()
+        public void SelectCheckList_PickMakesTransaction_NegativeTypeOrIdGivesM6319()
         {
             Chk.Seed();
             Tools oTools = Ui.Login();
             var oFunctions = new Functions(ref oTools);
             int iTrn = 0, iChk = 0;
             string sDesc = "", sErr = "";
-            using (var d = new Dialogs())
+            using (var d = new Dialogs(f => { Chk.Tree(f, "xtlClassType").FocusedNode = Chk.Tree(f, "xtlClassType").FindNodeByKeyID(200); Ui.Call(f, "btnSelect_Click"); }))
             {
-                oFunctions.SelectCheckList(1, 12, ref iTrn, ref sDesc, ref sErr);
+                Assert.Equal(1, oFunctions.SelectCheckList(2, 12, ref iTrn, ref sDesc, ref sErr));
                 Assert.Equal("frmSelectCheckList", d.Seen.Single().Name);
+                Assert.Equal("Safety checks", sDesc);
+                Assert.Equal(new object[] { 200, 2, 12, 7 }, Db.Rows("SELECT CHKL_ID, OBJ_TYPE, OBJ_ID, GENO_KEY FROM CHKL_TRN_HDR WHERE CHKL_TRN_ID = @p0", iTrn).Rows[0].ItemArray);
+                Assert.Equal(200, Db.Scalar("SELECT CHECKLIST_ID FROM CHECKLIST_TRIGGER WHERE CHKL_TRN_ID = @p0", iTrn));
+                d.OnForm = null;
+                Assert.Equal(-1, oFunctions.SelectCheckList(2, 12, ref iTrn, ref sDesc, ref sErr));
+                Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM CHKL_TRN_HDR"));
+                Assert.Equal(1, oFunctions.Select_CheckList(0, 7, new DataSet(), ref sErr));
+                Assert.Equal(3, d.Seen.Count);
                 string sM6319 = MsgManager.GetMessage("M_6319");
                 Assert.NotEqual("M_6319", sM6319);
                 oFunctions.SelectCheckList(-1, 12, ref iTrn, ref sDesc, ref sErr);
@@ -196,7 +205,7 @@ namespace CheckList.Tests
                 sErr = "";
                 oFunctions.Select_CheckList(-1, 12, ref iChk, ref sDesc, ref sErr);
                 Assert.Equal(sM6319, sErr);
-                Assert.Single(d.Seen);
+                Assert.Equal(3, d.Seen.Count);
             }
         }
     }

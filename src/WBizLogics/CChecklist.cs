@@ -10,9 +10,10 @@ namespace WBizLogics
     /// </summary>
     public class CChecklist
     {
-        // started checklists (t) with their root rows (r); the object: OBJECT_TYPE @p0, OBJECT_ID @p1, CHECKLIST_STATUS @p2
+        // started checklists (t) with their root rows (r); the object: OBJECT_TYPE @p0, OBJECT_ID @p1, CHECKLIST_STATUS @p2,
+        // and with @p3 > 0 the transaction CHKL_TRN_ID @p3 only
         private const string sTriggers = " FROM CHECKLIST_TRIGGER t LEFT JOIN CHECKLIST_TRIGGER_ITEM r ON r.CHECKLIST_TRIGGER_ID = t.CHECKLIST_TRIGGER_ID AND r.ITEM_LEVEL = 0";
-        private const string sWhere = " WHERE t.OBJECT_TYPE = @p0 AND t.OBJECT_ID = @p1 AND t.CHECKLIST_STATUS = @p2";
+        private const string sWhere = " WHERE t.OBJECT_TYPE = @p0 AND t.OBJECT_ID = @p1 AND t.CHECKLIST_STATUS = @p2 AND (@p3 < 1 OR t.CHKL_TRN_ID = @p3)";
         private const string sTriggerItems = " FROM CHECKLIST_TRIGGER_ITEM i JOIN CHECKLIST_TRIGGER t ON t.CHECKLIST_TRIGGER_ID = i.CHECKLIST_TRIGGER_ID" + sWhere +
             " ORDER BY i.CHECKLIST_TRIGGER_ID, i.ITEM_LEVEL, i.CHECKLIST_ITEM_ID DESC";
 
@@ -23,13 +24,14 @@ namespace WBizLogics
             return roTools.GetData(roTools.Native, sSQL, ref roDs, ref rsErr) == 1 ? CEnum.ReturnCodes.OK : CEnum.ReturnCodes.E_FAILED;
         }
 
-        /// <summary>Tables[0] the object's active checklists, Tables[1] their items; with iRoutingID > 0 those of that routing.</summary>
-        public int GetActiveCheckList(int iObjectType, int iObjectID, ref DataSet roDs, ref Tools roTools, ref string rsErr, int iRoutingID, bool bFromWorkflow)
+        /// <summary>Tables[0] the object's active checklists, Tables[1] their items; with iRoutingID > 0 those of that routing;
+        /// with iChecklistTransID > 0 that transaction's only.</summary>
+        public int GetActiveCheckList(int iObjectType, int iObjectID, ref DataSet roDs, ref Tools roTools, ref string rsErr, int iRoutingID, bool bFromWorkflow, int iChecklistTransID)
         {
             string[] sSQL = {
                 "*,SELECT t.CHECKLIST_TRIGGER_ID, t.CHECKLIST_ID, r.ITEM_DESCRIPTION, t.CHECKLIST_ASSIGN_ID, t.CHKL_TRN_ID, t.TRIGGERED_ON" + sTriggers + sWhere + " ORDER BY t.CHECKLIST_TRIGGER_ID",
                 "*,SELECT i.CHECKLIST_ITEM_ID, i.PARENT_ITEM_ID, i.CHECKLIST_TRIGGER_ID, i.ITEM_LEVEL, i.ITEM_TYPE, i.ITEM_STATUS, i.ITEM_DESCRIPTION, i.REFERENCE, i.ITEM_REMARKS, i.RECURRING_ENTRY" + sTriggerItems };
-            object[] oParams = iRoutingID > 0 ? new object[] { CheckList.ObjectType.WorkFlow, iRoutingID, 0 } : new object[] { iObjectType, iObjectID, 0 };
+            object[] oParams = iRoutingID > 0 ? new object[] { CheckList.ObjectType.WorkFlow, iRoutingID, 0, iChecklistTransID } : new object[] { iObjectType, iObjectID, 0, iChecklistTransID };
             return roTools.GetData(roTools.Native, sSQL, oParams, ref roDs, ref rsErr);
         }
 
@@ -57,7 +59,7 @@ namespace WBizLogics
                 " AND (p.ITEM_STATUS = 1 OR COALESCE(p.ITEM_REMARKS, '') <> '')) THEN 1 ELSE 0 END IS_ATTENDED" +
                 sTriggers + " LEFT JOIN USER_MSTR u ON u.LOGIN_NAME = t.CLOSED_BY" + sWhere + " ORDER BY t.TRIGGER_OBJECT_ID, t.CHECKLIST_TRIGGER_ID",
                 "*,SELECT i.CHECKLIST_ITEM_ID, i.PARENT_ITEM_ID, i.CHECKLIST_TRIGGER_ID, t.CHECKLIST_ID, i.ITEM_STATUS, i.ITEM_DESCRIPTION, i.ITEM_REMARKS, i.ITEM_LEVEL" + sTriggerItems };
-            return roTools.GetData(roTools.Native, sSQL, new object[] { iObjectType, iObjectID, 1 }, ref roDs, ref rsErr);
+            return roTools.GetData(roTools.Native, sSQL, new object[] { iObjectType, iObjectID, 1, 0 }, ref roDs, ref rsErr);
         }
 
         /// <summary>A CHKL_TRN_HDR transaction for checklist iCheckListID on the object, started as its active checklist.</summary>

@@ -105,12 +105,16 @@ oApi.MapPost("CheckList/UpdateTriggeredChecklist", (ChecklistTransactionRequest 
         }
     }));
 
-// closes the active checklists given, all as one closing (date, user); a routing transaction made for one closes too
+// closes the active checklists given, all as one closing (date, user); a routing transaction made for one closes too;
+// with SYS_CONFIG.CHKLST_TOBE_COMPLETED = 1 a checklist with a checkpoint not done and without remarks is refused
 oApi.MapPost("CheckList/CloseChecklist", (ChecklistClosureRequest oRequest) =>
 {
     object[] oClosing = null;
     return Process(oRequest.Token, oRequest.checklistClosureDetails, d => d.PROCESS_ID, (d, oCon, sLogin) =>
     {
+        if (Row(oCon, "SELECT 1 FROM SYS_CONFIG c JOIN CHECKLIST_TRIGGER_ITEM i ON i.CHECKLIST_TRIGGER_ID = @p0 WHERE c.CHKLST_TOBE_COMPLETED = 1" +
+            " AND i.ITEM_LEVEL <> 0 AND i.ITEM_TYPE = 0 AND i.ITEM_STATUS = 0 AND COALESCE(i.ITEM_REMARKS, '') = '' LIMIT 1", d.CHECKLIST_TRIGGER_ID) != null)
+            throw new Exception("Checklists cannot be completed with open checkpoints.");
         oClosing ??= Row(oCon, "SELECT nextval('CHECKLIST_CLOSING_SEQ')::integer, LOCALTIMESTAMP(0)");
         if (Exec(oCon, "UPDATE CHECKLIST_TRIGGER SET CHECKLIST_STATUS = 1, TRIGGER_OBJECT_ID = @p1, CLOSED_ON = @p2, CLOSED_BY = @p3" +
             " WHERE CHECKLIST_TRIGGER_ID = @p0 AND CHECKLIST_STATUS = 0", d.CHECKLIST_TRIGGER_ID, oClosing[0], oClosing[1], sLogin) == 0)
