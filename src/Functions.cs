@@ -89,6 +89,7 @@ namespace CheckList
                 {
                     ofrmSelectCheckList = new frmSelectCheckList(ref oTools, iObjectType, intShow);
                     ofrmSelectCheckList.ShowDialog();
+                    ofrmSelectCheckList.Dispose();
                     // The picked checklist becomes a checklist transaction of the object.
                     int iGenoKey = 0;
                     if (ofrmSelectCheckList.Selected == 1 && GetGenoKey(iObjectType, iObjectID, ref iGenoKey, ref rsErr) == 1)
@@ -130,6 +131,7 @@ namespace CheckList
                 {
                     ofrmSelectCheckList = new frmSelectCheckList(ref oTools, iObjectID, iObjectType, oDsAssign);
                     ofrmSelectCheckList.ShowDialog();
+                    ofrmSelectCheckList.Dispose();
                     iRet = 1;
                 }
 
@@ -162,6 +164,7 @@ namespace CheckList
                     ofrmSelectCheckList.sCheckListDesc = sChecklistDesc;
                     ofrmSelectCheckList.bCallFromCRCN = true;
                     ofrmSelectCheckList.ShowDialog();
+                    ofrmSelectCheckList.Dispose();
                     iChecklistId = ofrmSelectCheckList.iChecklistId;
                     sChecklistDesc = ofrmSelectCheckList.sCheckListDesc;
                     iRet = 1;
@@ -223,6 +226,7 @@ namespace CheckList
 
         public int ShowCheckListTrans(string sCheckListDesc, int iCheckList_Trans_Id, bool IsEditable, bool iShowMessage, ref string rsErr)
         {
+            iRet = -1;
             try
             {
                 frmCheckPointUpdations objFrmCheckListStatus = new frmCheckPointUpdations(sCheckListDesc, iCheckList_Trans_Id, IsEditable, iShowMessage, ref oTools);
@@ -231,6 +235,7 @@ namespace CheckList
                 if (oTools.GetData(oTools.Native, sSQL, new object[] { iCheckList_Trans_Id }, ref oDs, ref rsErr) == 1 && oDs.Tables[0].Rows.Count > 0)
                     objFrmCheckListStatus.iRouting_ID = Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString());
                 objFrmCheckListStatus.ShowDialog();
+                objFrmCheckListStatus.Dispose();
                 iRet = 1;
             }
             catch (Exception e)
@@ -323,6 +328,7 @@ namespace CheckList
                             objFrmCheckListStatus.ShowDialog();
                             IChecklistStatus = objFrmCheckListStatus.iUChecklistStatus;
                             objFrmCheckListStatus.Close();
+                            objFrmCheckListStatus.Dispose();
                             iRet = 1;
                             return iRet;
 
@@ -333,6 +339,7 @@ namespace CheckList
                             objfrmChecklistStatus.StartPosition = FormStartPosition.CenterScreen;
                             objfrmChecklistStatus.ShowDialog();
                             IChecklistStatus = objfrmChecklistStatus.ICheckListStatus;
+                            objfrmChecklistStatus.Dispose();
                             iRet = 1;
                             return iRet;
                         }
@@ -340,7 +347,9 @@ namespace CheckList
                         {
                             if (iObjectType == (int)ObjectType.Task)
                             {
-                                iRet = GetGenoKey(iObjectType, ObjectId, ref iGenoId, ref sErr);
+                                iRet = GetGenoKey(iObjectType, ObjectId, ref iGenoId, ref rsErr);
+                                if (iRet == -1)
+                                    return iRet;
 
                                 GetDocumentTypeForTask(ObjectId, ref IS_DOCUMENTTASK, ref DOC_TYPE_CODE, ref rsErr);
                                 if (IS_DOCUMENTTASK == 1 && DOC_TYPE_CODE == "")
@@ -402,6 +411,7 @@ namespace CheckList
                                                 objFrmCheckListStatus.ShowDialog();
                                                 IChecklistStatus = objFrmCheckListStatus.iUChecklistStatus;
                                                 objFrmCheckListStatus.Close();
+                                                objFrmCheckListStatus.Dispose();
                                                 iRet = 1;
                                                 return iRet;
 
@@ -412,6 +422,7 @@ namespace CheckList
                                                 objfrmChecklistStatus.StartPosition = FormStartPosition.CenterScreen;
                                                 objfrmChecklistStatus.ShowDialog();
                                                 IChecklistStatus = objfrmChecklistStatus.ICheckListStatus;
+                                                objfrmChecklistStatus.Dispose();
                                                 iRet = 1;
                                                 return iRet;
                                             }
@@ -466,6 +477,7 @@ namespace CheckList
                                                 objFrmCheckListStatus.ShowDialog();
                                                 IChecklistStatus = objFrmCheckListStatus.iUChecklistStatus;
                                                 objFrmCheckListStatus.Close();
+                                                objFrmCheckListStatus.Dispose();
                                                 iRet = 1;
                                                 return iRet;
 
@@ -476,6 +488,7 @@ namespace CheckList
                                                 objfrmChecklistStatus.StartPosition = FormStartPosition.CenterScreen;
                                                 objfrmChecklistStatus.ShowDialog();
                                                 IChecklistStatus = objfrmChecklistStatus.ICheckListStatus;
+                                                objfrmChecklistStatus.Dispose();
                                                 iRet = 1;
                                                 return iRet;
                                             }
@@ -491,7 +504,9 @@ namespace CheckList
                             }
                             else
                             {
-                                iRet = GetGenoKey(iObjectType, ObjectId, ref iGenoId, ref sErr);
+                                iRet = GetGenoKey(iObjectType, ObjectId, ref iGenoId, ref rsErr);
+                                if (iRet == -1)
+                                    return iRet;
                                 iRet = GetCheckListForObjects(iObjectType, iGenoId, StageId, WorkFlowTeamId, ref oDsCheckList, ref rsErr);
                                 if (iRet == -1)
                                 {
@@ -524,12 +539,13 @@ namespace CheckList
                                         if (orDts.Tables[0].Rows.Count == 1)
                                         {
 
-                                            frmCheckPointUpdations objFrmCheckListStatus = new frmCheckPointUpdations(orDts.Tables[0].Rows[0]["DESCR"].ToString(), Convert.ToInt32(orDts.Tables[0].Rows[0]["CHKL_ID"].ToString()), Convert.ToInt32(orDts.Tables[0].Rows[0]["CHKL_TRN_ID"].ToString()), true, ref oTools);
+                                            frmCheckPointUpdations objFrmCheckListStatus = new frmCheckPointUpdations(orDts.Tables[0].Rows[0]["DESCR"].ToString(), Convert.ToInt32(orDts.Tables[0].Rows[0]["CHKL_ID"].ToString()), Convert.ToInt32(orDts.Tables[0].Rows[0]["CHKL_TRN_ID"].ToString()), bIsEdit, ref oTools);
                                             objFrmCheckListStatus.StartPosition = FormStartPosition.CenterScreen;
                                             objFrmCheckListStatus.iRouting_ID = RoutingID;
                                             objFrmCheckListStatus.ShowDialog();
                                             IChecklistStatus = objFrmCheckListStatus.iUChecklistStatus;
                                             objFrmCheckListStatus.Close();
+                                            objFrmCheckListStatus.Dispose();
                                             iRet = 1;
                                             return iRet;
 
@@ -540,6 +556,7 @@ namespace CheckList
                                             objfrmChecklistStatus.StartPosition = FormStartPosition.CenterScreen;
                                             objfrmChecklistStatus.ShowDialog();
                                             IChecklistStatus = objfrmChecklistStatus.ICheckListStatus;
+                                            objfrmChecklistStatus.Dispose();
                                             iRet = 1;
                                             return iRet;
                                         }

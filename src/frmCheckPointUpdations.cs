@@ -219,7 +219,7 @@ namespace CheckList
 						int iMax = -1;
 						iMax = System.Convert.ToInt32(oDsActive.Tables[1].Compute("max([ITEM_LEVEL])", string.Empty));
 						if (tcStatus.Width != iCheckWidthActive * iMax)
-							tcStatus.Width = tcStatus.Width * iMax;
+							tcStatus.Width = iCheckWidthActive * iMax;
 						xtlActiveChecklist.DataSource = oDsActive.Tables[1].DefaultView;
 						xtlActiveChecklist.KeyFieldName = "CHECKLIST_ITEM_ID";
 						xtlActiveChecklist.ParentFieldName = "PARENT_ITEM_ID";
@@ -294,7 +294,7 @@ namespace CheckList
 								int iMax = -1;
 								iMax = System.Convert.ToInt32(oDsComplete.Tables[1].Compute("max([ITEM_LEVEL])", string.Empty));
 								if (treeListColumn6.Width != iCheckWidthComplete * iMax)
-									treeListColumn6.Width = treeListColumn6.Width * iMax;
+									treeListColumn6.Width = iCheckWidthComplete * iMax;
 							}
 							else if (iUObjectType == 1)
 							{
@@ -302,7 +302,7 @@ namespace CheckList
 								iMax = System.Convert.ToInt32(oDsComplete.Tables[1].Compute("max([ITEM_LEVEL])", string.Empty));
 								iMax = iMax + 1;//Parent will be checklist here
 								if (treeListColumn6.Width != iCheckWidthComplete * iMax)
-									treeListColumn6.Width = treeListColumn6.Width * iMax;
+									treeListColumn6.Width = iCheckWidthComplete * iMax;
 							}
 						}
 						if (oDtRev != null && oDtRev.Rows.Count > 0)
@@ -377,7 +377,7 @@ namespace CheckList
 									if (oDtRev != null && oDtRev.Rows.Count > 0)
 									{
 										oDRRevNo = null;
-										oDRRevNo = oDtRev.Select("USER_REV_NO_VALUE ='" + oTools.CompileSQL(cmbRev.SelectedItem.ToString()) + "'");
+										oDRRevNo = oDtRev.Select((iUObjectType == 1 ? "OBJECT_REV_NO" : "USER_REV_NO_VALUE") + " ='" + oTools.CompileSQL(cmbRev.SelectedItem.ToString()) + "'");
 										if (oDRRevNo != null && oDRRevNo.Length > 0)
 										{
 											System.Int32.TryParse(oDRRevNo[0]["OBJECT_REV_NO"].ToString(), out iRevNo);
@@ -505,7 +505,7 @@ namespace CheckList
 							int iMax = -1;
 							iMax = Convert.ToInt32(oDsActive.Tables[1].Compute("max([ITEM_LEVEL])", string.Empty));
 							if (tcStatus.Width != iCheckWidthActive * iMax)
-								tcStatus.Width = tcStatus.Width * iMax;
+								tcStatus.Width = iCheckWidthActive * iMax;
 							xtlActiveChecklist.DataSource = oDsActive.Tables[1].DefaultView;
 							xtlActiveChecklist.KeyFieldName = "CHECKLIST_ITEM_ID";
 							xtlActiveChecklist.ParentFieldName = "PARENT_ITEM_ID";
@@ -572,6 +572,15 @@ namespace CheckList
 				}
 				GetCheckListSaveCloseControlSetting();
 
+				// Opened read-only by its caller: no ticking, remarks or saving.
+				if (!bUEditable)
+				{
+					xtlActiveChecklist.OptionsBehavior.Editable = false;
+					tsbCheckUncheck.Enabled = false;
+					tsbUpdateRemarks.Enabled = false;
+					tsbSave.Enabled = false;
+					tsbSave_Close.Enabled = false;
+				}
 				if (iUChecklistTransID == -1)
 				{
 					bUEditable = false;
@@ -694,10 +703,12 @@ namespace CheckList
 					System.Windows.Forms.MessageBox.Show(error.Message, oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
-		/// <summary>Posts the active checklists' status and remarks; true when the post succeeded.</summary>
+		/// <summary>Posts the active checklists' status and remarks; true when the post succeeded and
+		/// the SYS_CONFIG rules let the checklists be closed with the checkpoints they leave open.</summary>
 		private bool Save()
 		{
 			DataRow[] drCheckItems = null;
+			bool bMayClose = true;
 			string sErr = string.Empty;
 			DataSet dsCheckPointSecurtyRuleCheckSchema = new DataSet();
 			DataRow drCheckPointSecurtyRuleCheck = null;
@@ -809,6 +820,7 @@ namespace CheckList
 								bProceedToSave = false;
 								System.Windows.Forms.MessageBox.Show("Checklists cannot be completed with open checkpoints.", oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 							}
+							bMayClose = bProceedToSave || (iAutoClose != 1 && iCloseChkPnts != 1);
 						}
 						#endregion Marked as N/A
 					}
@@ -877,8 +889,10 @@ namespace CheckList
 				{
 					System.Windows.Forms.MessageBox.Show("Saved successfully.", oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Information);
 					FillValues(0, true);
-					return true;
+					return bMayClose;
 				}
+				else if (checklistTransactionResponse != null && checklistTransactionResponse.ProcessDetails[0].ErrorDetails != null && checklistTransactionResponse.ProcessDetails[0].ErrorDetails.Count > 0)
+					throw new System.Exception(checklistTransactionResponse.ProcessDetails[0].ErrorDetails[0].ErrorMsg);
 			}
 			catch (System.Exception error)
 			{
@@ -915,6 +929,7 @@ namespace CheckList
 						ChecklistClosureDetail.PROCESS_ID = iCloseCount + 1;
 						ChecklistClosureDetail.CHECKLIST_TRIGGER_ID = oTools.ConvertToInt(oDsActive.Tables[0].Rows[i]["CHECKLIST_TRIGGER_ID"].ToString());
 						checkListClosureRequest.checklistClosureDetails.Add(ChecklistClosureDetail);
+						iCloseCount++;
 					}
 
 					checklistClosureResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistClosureRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/CloseChecklist", checkListClosureRequest);
@@ -1140,7 +1155,7 @@ namespace CheckList
 					if (oDtRev != null && oDtRev.Rows.Count > 0)
 					{
 						oDRRevNo = null;
-						oDRRevNo = oDtRev.Select("USER_REV_NO_VALUE ='" + oTools.CompileSQL(cmbRev.SelectedItem.ToString()) + "'");
+						oDRRevNo = oDtRev.Select((iUObjectType == 1 ? "OBJECT_REV_NO" : "USER_REV_NO_VALUE") + " ='" + oTools.CompileSQL(cmbRev.SelectedItem.ToString()) + "'");
 						if (oDRRevNo != null && oDRRevNo.Length > 0)
 						{
 							System.Int32.TryParse(oDRRevNo[0]["OBJECT_REV_NO"].ToString(), out iRevNo);
@@ -1343,7 +1358,7 @@ namespace CheckList
 					if (oDtRev != null && oDtRev.Rows.Count > 0)
 					{
 						oDtRevRows = null;
-						oDtRevRows = oDtRev.Select("USER_REV_NO_VALUE ='" + oTools.CompileSQL(cmbRev.SelectedItem.ToString()) + "'");
+						oDtRevRows = oDtRev.Select((iUObjectType == 1 ? "OBJECT_REV_NO" : "USER_REV_NO_VALUE") + " ='" + oTools.CompileSQL(cmbRev.SelectedItem.ToString()) + "'");
 						if (oDtRevRows != null && oDtRevRows.Length > 0)
 						{
 							System.Int32.TryParse(oDtRevRows[0]["OBJECT_REV_NO"].ToString(), out iRevNo);

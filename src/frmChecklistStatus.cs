@@ -177,6 +177,7 @@ namespace CheckList
                 iStatus = ofrmCheckPointUpdations.iUChecklistStatus;
                 double iPercentage = ofrmCheckPointUpdations.iChklPercentage;
                 ofrmCheckPointUpdations.Close();
+                ofrmCheckPointUpdations.Dispose();
 
                 xtlChecklistStatus.Selection[0]["STATUS"] = iStatus;
                 if (iPercentage > 0)
@@ -433,7 +434,9 @@ namespace CheckList
                 {
                     if (objDataSet != null && objDataSet.Tables.Count > 0 && objDataSet.Tables[0].Rows.Count > 0)
                     {
-                        int.TryParse(objDataSet.Tables[0].Rows[0]["CHKLST_SAVECLOSE_DEFAULT"].ToString(), out iCheckListSaveCloseCTRLSetting);
+                        int iSetting;
+                        if (int.TryParse(objDataSet.Tables[0].Rows[0]["CHKLST_SAVECLOSE_DEFAULT"].ToString(), out iSetting))
+                            iCheckListSaveCloseCTRLSetting = iSetting;
                     }
                 }
             }

@@ -540,6 +540,9 @@ namespace CheckList
                              sErr = oProcessResponse.ProcessDetails[0].ErrorDetails[0].ErrorMsg;
                          }
                      }
+                     // The server refused: say why and keep the picker open.
+                     MessageBox.Show(oTools.GetMessage(sErr, 400103, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                     return;
                  }
                 this.Hide();
 

@@ -159,6 +159,20 @@ namespace CheckList.Tests
                 Assert.Equal(0, t.Nodes.Count);
                 Assert.Equal(0L, Db.Scalar("SELECT (SELECT count(*) FROM CHECKLIST_ASSIGN) + (SELECT count(*) FROM CHECKLIST_TRIGGER)"));
                 Assert.Equal(3, d.Messages.Count);
+
+                // a refusal from the server is shown, and the picker stays open
+                fAssign(200, 0);
+                bool bOpen = false;
+                d.OnForm = p =>
+                {
+                    Chk.Tree(p, "xtlClassType").FindNodeByKeyID(200)["ICHK"] = 0;
+                    Db.Exec("DELETE FROM CHECKLIST_ASSIGN");
+                    Ui.Call(p, "btnSelect_Click");
+                    bOpen = p.Visible;
+                };
+                Ui.Call(f, "tsbAssignChecklist_Click");
+                Assert.Equal("Checklist 200 is not assigned to the object.", d.Last);
+                Assert.True(bOpen);
                 f.Close();
             }
         }
@@ -274,6 +288,7 @@ namespace CheckList.Tests
         [Theory]
         [InlineData(0, 0, "admin", null, null)]
         [InlineData(0, 1, "admin", Ask, "N/A")]
+        [InlineData(0, 1, "admin", Ask, null)]
         [InlineData(0, 1, "bob", Refuse, null)]
         [InlineData(1, 0, "admin", Refuse, null)]
         [InlineData(1, 1, "admin", Ask, "N/A")]
@@ -288,14 +303,15 @@ namespace CheckList.Tests
             using (var d = new Dialogs { Answer = sAsked == Ask && sRemark == null ? DialogResult.No : DialogResult.Yes })
             {
                 var f = Open(0, 7, ref oTools);
+                string[] sSaved = new[] { sAsked, "Saved successfully." }.Where(m => m != null).ToArray();
                 Ui.Call(f, "tsbSave_Click");
-                Assert.Equal(new[] { sAsked, "Saved successfully." }.Where(m => m != null), d.Messages);
+                Assert.Equal(sSaved, d.Messages);
                 Assert.Equal(sRemark ?? (object)DBNull.Value, Chk.Item(-14, "ITEM_REMARKS") ?? DBNull.Value);
-                // the server closes a checklist with open checkpoints only while CHKLST_TOBE_COMPLETED is 0
-                bool bCloses = iToBeCompleted == 0 || sRemark != null;
+                // open checkpoints are closed with the checklist only as 'NA', or where no rule asks for them
+                bool bCloses = sRemark != null || (iToBeCompleted == 0 && iClosePoints == 0);
                 Ui.Call(f, "tsbSave_Close_Click");
                 Assert.Equal(bCloses ? 1 : 0, Db.Scalar("SELECT CHECKLIST_STATUS FROM CHECKLIST_TRIGGER"));
-                Assert.Equal(bCloses ? "Saved successfully." : Refuse, d.Last);
+                Assert.Equal(sSaved.Concat(sRemark != null ? new[] { "Saved successfully." } : sSaved), d.Messages);
                 f.Close();
             }
         }
@@ -345,6 +361,9 @@ namespace CheckList.Tests
                 Assert.Equal("Saved successfully.", d.Last);
                 Assert.NotEqual("stale", oTools.sToken);
                 Assert.Equal(1, Chk.Item(-12));
+                Db.Exec("UPDATE CHECKLIST_TRIGGER SET CHECKLIST_STATUS = 1");
+                Ui.Call(f, "tsbSave_Click");
+                Assert.EndsWith(" is not active.", d.Last);
                 f.Close();
             }
         }

@@ -87,9 +87,10 @@ namespace CheckList.Tests
         [InlineData("TSK", 0, 2, "M_6317", null, 0)]
         [InlineData("TSK", 12, 2, "", "frmChecklistStatus", 2)]
         [InlineData("DOC", 5, 2, "", "frmCheckPointUpdations", 1)]
+        [InlineData("DOC", 5, 2, "", "frmCheckPointUpdations", 0, -1)]
         [InlineData("TSK", 13, 2, "", "frmCheckPointUpdations", 1)]
         [InlineData("TSK", 12, 4, "Checklists not assigned to the object.", null, 0)]
-        public void UpdateCheckList_Branches(string sObject, int iObj, int iStage, string sErr, string sForm, int iTransactions)
+        public void UpdateCheckList_Branches(string sObject, int iObj, int iStage, string sErr, string sForm, int iTransactions, int iRouting = 3)
         {
             Chk.Seed();
             Db.Exec("INSERT INTO DOC_TYPE_MSTR VALUES (9, 'Drawing'); INSERT INTO DOC_INFO VALUES (5, 9, NULL); INSERT INTO WBS_DETAILS VALUES (13, 7, 5);" +
@@ -99,8 +100,12 @@ namespace CheckList.Tests
             string sGot = "";
             Form oShown = null;
             object[] oRows = null;
-            using (new Dialogs(f => { oShown = f; oRows = Nodes(f, f is frmChecklistStatus ? "xtlChecklistStatus" : "xtlActiveChecklist", f is frmChecklistStatus ? "DESCR" : "ITEM_DESCRIPTION"); }))
-                Assert.Equal(sErr == "" ? 1 : -1, new Functions(ref oTools).UpdateCheckList(sObject, iObj, 3, iStage, 1, 0, ref sGot));
+            bool bSave = false;
+            using (new Dialogs(f => { oShown = f; oRows = Nodes(f, f is frmChecklistStatus ? "xtlChecklistStatus" : "xtlActiveChecklist", f is frmChecklistStatus ? "DESCR" : "ITEM_DESCRIPTION");
+                bSave = f is frmCheckPointUpdations && Ui.Get<ToolStripButton>(f, "tsbSave").Enabled; }))
+                Assert.Equal(sErr == "" ? 1 : -1, new Functions(ref oTools).UpdateCheckList(sObject, iObj, iRouting, iStage, 1, 0, ref sGot));
+            // routing -1 is a view: the checklist opens read-only
+            Assert.Equal(sForm == "frmCheckPointUpdations" && iRouting > 0, bSave);
             Assert.Equal(sErr.StartsWith("M_") ? MsgManager.GetMessage(sErr) : sErr, sGot);
             Assert.DoesNotContain("M_", sGot);
             Assert.Equal(sForm, oShown?.Name);
