@@ -662,12 +662,12 @@ namespace CheckList
                 sSQL = new string[1];
                 switch (CLObjectSelected) {
                     case "DCN":
-                        iObjectSelected = 3;
+                        iObjectSelected = 4;
                         sObjectTypeSelected = "DCN";
                         sSQL[0] = "*,SELECT DESCR,CHK_ID FROM CHKL_HDR_MSTR WHERE (OBJ_TYPE =" + iObjectSelected + ") AND (OBJ_SUBTYPE= '" + oTools.CompileSQL(sObjectTypeSelected) + "')";
                         break;
                     case "DCR":
-                        iObjectSelected = 4;
+                        iObjectSelected = 3;
                         sObjectTypeSelected = "DCR";
                         sSQL[0] = "*,SELECT DESCR,CHK_ID FROM CHKL_HDR_MSTR WHERE (OBJ_TYPE =" + iObjectSelected + ") AND (OBJ_SUBTYPE= '" + oTools.CompileSQL(sObjectTypeSelected) + "')";
                         break;
@@ -743,7 +743,7 @@ namespace CheckList
                 // MaxNo leaves the new id in iNewNumber; for example, with a highest CHK_ID of 7
                 // the insert below uses 8.
                 iRet = MaxNo(ref sErr);
-                if (iRet < -1)
+                if (iRet == -1)
                     return;
 
 
@@ -828,6 +828,8 @@ namespace CheckList
                 // The stored DESCR is the untrimmed text, whereas Add stores the trimmed text.
                 if (txtDescr.Text.ToString().Trim() != "") {
                     iRet = GetCurrentDate(ref sCurrentDate);
+                    if (iRet == -1)
+                        return;
                     iChkl_ID = Convert.ToInt32(xtlCLHM.Selection[0][1].ToString());
                     sSQL[0] = "UPDATE CHKL_HDR_MSTR SET " +
                                                         " OBJ_TYPE = " + iObjectSelected +

@@ -397,7 +397,7 @@ namespace CheckList
                 if (iRow == -1)
                 {
                     Cursor.Current = Cursors.Default;
-                    return;
+                    throw new Exception(sErr);
                 }
                 if (oDsCheckPoints != null && oDsCheckPoints.Tables.Count > 0)
                 {
@@ -477,9 +477,14 @@ namespace CheckList
                 this.oDsCheckPoints.Merge(this.oDsCheckPointsCopy); 
                 this.oDsCheckPoints.AcceptChanges(); 
             }
-            catch
+            catch (Exception Ex)
             {
-                
+                MessageBox.Show(Ex.Message.ToString(), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                try
+                {
+                    oTools.ErrorLog(Ex.ToString(), Ex.Message, "btnProperties_Click", this.Name, "CheckList");
+                }
+                catch { }
             }
         }
 

@@ -298,6 +298,7 @@ namespace CheckList
 		private void UpdateCheckListItem()
 		{
 			iRet = -1;
+			rsErr = "";
 			sSql = new string[1];
 			sStatus = new string[1];
 			
@@ -447,7 +448,7 @@ namespace CheckList
 				catch
 				{
 					iRet = FillGrid(ref rsErr);
-					txtDescr.Text = "";
+					txtItemDescr.Text = "";
 					if (iRet <0)
 						throw new Exception(rsErr);
 				}

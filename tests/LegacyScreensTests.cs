@@ -37,7 +37,7 @@ namespace CheckList.Tests
         public void J1_HeaderMaster_ListsAddsRenamesDeletes()
         {
             Db.Reset();
-            Headers("(1, 5, 'WF', 'Release'), (2, 5, 'Work Flow', 'Hand-over'), (7, 1, '3', 'Spec')");
+            Headers("(1, 5, 'WF', 'Release'), (2, 5, 'Work Flow', 'Hand-over'), (7, 1, '3', 'Spec'), (3, 3, 'DCR', 'Impact')");
             Tools oTools = Ui.Login();
             using (var d = new Dialogs())
             {
@@ -45,6 +45,8 @@ namespace CheckList.Tests
                 TreeList t = Tree(f, "xtlCLHM");
                 var cmb = Ui.Get<ComboBox>(f, "cmbObject");
                 Assert.Equal(new[] { "Document", "Task", "DCR", "DCN", "Work Flow" }, cmb.Items.Cast<DataRowView>().Select(r => r["OBJECT"].ToString()));
+                cmb.SelectedIndex = 2;
+                Assert.Equal(new[] { "Impact" }, Col(t, "DESCR"));
                 cmb.SelectedIndex = 4;
                 Assert.Equal(new[] { "Release" }, Col(t, "DESCR"));
                 Ui.Call(f, "btnSearch_Click");
