@@ -187,6 +187,7 @@ namespace CheckList
             CheckListSearch oSearch = new CheckListSearch();
             oSearch.StartPosition = FormStartPosition.CenterScreen;
             oSearch.ShowDialog();
+            oSearch.Dispose();
         }
 
         #endregion

@@ -284,7 +284,7 @@ namespace CheckList
                 if (iObj ==1 || iObj == 2)
                 {
                     // For object kinds 1 and 2, a failed type lookup leaves only Close usable; the
-                    // thrown exception ends the load here and is swallowed below.
+                    // thrown exception ends the load here and is shown below.
                     iRet = GetObjectType(iObj, iObjId, ref iObjectTypeID, ref sDocumentType, ref sErr);
                     if (iRet < 0)
                     {
@@ -323,8 +323,16 @@ namespace CheckList
                 string sCtrlDesc = string.Empty;
                 roWMgr.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref roCtrl, ref sCtrlDesc);
             }
-            catch
+            catch (Exception err)
             {
+                MessageBox.Show(err.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                try
+                {
+                    oTools.ErrorLog(err.ToString(), err.Message, "frmManageCheckList_Load", this.Name, "CheckList");
+                }
+                catch
+                {
+                }
             }
         }
 
@@ -392,6 +400,7 @@ namespace CheckList
                 // blocks until the picker closes.
                 ofrmSelectCheckList = new frmSelectCheckList(ref oTools,iObj,iObjectTypeID.ToString().Trim());
                 ofrmSelectCheckList.ShowDialog();
+                ofrmSelectCheckList.Dispose();
                 // Reads CHK_ID and DESCR from the picker after it closes and keeps them in fields.
                 iSelectedCheckListId = ofrmSelectCheckList.CHK_ID;
                 sSelectedCheckListDesc = ofrmSelectCheckList.DESCR;

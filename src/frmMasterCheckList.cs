@@ -259,9 +259,10 @@ namespace CheckList
 		}
 
 		/// <summary>
-		/// The new row is built before the helper runs but added only after it succeeds, so a -1
-		/// result leaves the list unchanged. AcceptChanges then marks the row unchanged, and the
-		/// last node is selected because the new row is appended at the end.
+		/// The new row is added before the helper runs, so a checklist already listed is refused by
+		/// the list's key, and it is taken out again on a -1 result, which leaves the list unchanged.
+		/// AcceptChanges then marks the row unchanged, and the last node is selected because the
+		/// new row is appended at the end.
 		/// </summary>
 		private void btnAdd_Click(object sender, System.EventArgs e)
 		{
@@ -272,6 +273,7 @@ namespace CheckList
 
 				ofrmSelectCheckList = new frmSelectCheckList(ref oTools);
 				ofrmSelectCheckList.ShowDialog();
+				ofrmSelectCheckList.Dispose();
            
 				// Selected equal to 1 marks a confirmed pick. Any other value returns without
 				// touching the table.

@@ -423,7 +423,7 @@ namespace CheckList
 				{
 					case "Document":
 						// The ID goes through Convert.ToInt32, so a non-numeric type ID throws,
-						// and the empty catch leaves the right tree blank.
+						// and the catch shows why the right tree stays blank.
 						if(xtlObjectType.Selection.Count > 0)
 						{
 							sSQL[0] = "*,SELECT  CHKL_HDR_MSTR.DESCR,  CHKL_OBJ_LINK.CHK_ID  FROM CHKL_OBJ_LINK INNER JOIN  CHKL_HDR_MSTR "
@@ -483,8 +483,8 @@ namespace CheckList
 
 				}
 
-				// With no selection, iRet stays -1, the throw below is swallowed and the right
-				// tree stays cleared.
+				// With no selection, iRet stays -1, the empty error below is thrown but not shown
+				// and the right tree stays cleared.
 				if(xtlObjectType.Selection.Count > 0)
 					iRet = FillTreeList(ref sSQL, ref sErr);
 
@@ -493,15 +493,16 @@ namespace CheckList
 
 				xtlCheckList.Nodes.Clear();
 				xtlCheckList.DataSource = oDs.Tables[0].DefaultView;
-				xtlCheckList.KeyFieldName = "ID";
+				xtlCheckList.KeyFieldName = "CHK_ID";
 
 				
 
 				
 			}
-			catch
+			catch(Exception ex)
 			{
-				
+				if(ex.Message != "")
+					MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			
 			oTools.Msg();
@@ -561,6 +562,7 @@ namespace CheckList
 				// ShowDialog blocks until the picker closes, so CHK_ID and DESCR are read only
 				// after the user has finished.
 				ofrmSelectCheckList.ShowDialog();
+				ofrmSelectCheckList.Dispose();
 
 				iSelectedCheckListId = ofrmSelectCheckList.CHK_ID;
 				sSelectedCheckListDesc = ofrmSelectCheckList.DESCR;

@@ -68,7 +68,7 @@ namespace CheckList
 		{
 			try
 			{
-				xtlCheckListItem.Selection[0]["ROW_STATUS"] = "U";
+				e.Node["ROW_STATUS"] = "U";
 				xtlCheckListItem.EndCurrentEdit();
 			}
 			catch (Exception err)
@@ -115,7 +115,7 @@ namespace CheckList
 				iRet = oTools.GetData(oTools.Native, sSQL, ref oDsTemp, ref sErr);
 
 				if (iRet == -1)
-					return;
+					throw new Exception(sErr);
 				// if some result is returned
 				if (oDsTemp.Tables[0].Rows.Count > 0)
 				{
@@ -227,6 +227,8 @@ namespace CheckList
 
 				// call the method UpdateCheckListStatusInHeader with parameter CLH_Id
 				iRet = UpdateCheckListStatusInHeader(iCLH_ID, ref sErr);
+				if (iRet == -1)
+					throw new Exception(sErr);
 
 				if (iShowMessage == 1)
 				{

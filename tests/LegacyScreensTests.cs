@@ -454,6 +454,8 @@ namespace CheckList.Tests
                 Tick(f, 11);
                 TreeList t = Tree(f, "xtlCheckListItem");
                 Focus(t, "CLD_ID", 10);
+                t.Nodes[1].Selected = true;   // another row selected: the edited one is still the one saved
+                t.Nodes[0].Selected = false;
                 t.FocusedColumn = Ui.Get<DevExpress.XtraTreeList.Columns.TreeListColumn>(f, "Remarks");
                 Ui.Call(t, "OnKeyPress", new KeyPressEventArgs('x'));
                 t.Controls.OfType<TextBox>().Single().Text = "Bob's note";
