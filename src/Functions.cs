@@ -278,19 +278,19 @@ namespace CheckList
                 switch (sObjectName)
                 {
                     case "DOC":
-                        iObjectType = (int)ObjectType.Document;
+                        iObjectType = ObjectType.Document;
                         break;
                     case "TSK":
-                        iObjectType = (int)ObjectType.Task;
+                        iObjectType = ObjectType.Task;
                         break;
                     case "DCN":
-                        iObjectType = (int)ObjectType.DCN;
+                        iObjectType = ObjectType.DCN;
                         break;
                     case "DCR":
-                        iObjectType = (int)ObjectType.DCR;
+                        iObjectType = ObjectType.DCR;
                         break;
                     case "WF":
-                        iObjectType = (int)ObjectType.WorkFlow;
+                        iObjectType = ObjectType.WorkFlow;
                         break;
                     default:
                         rsErr = oTools.GetMessage(MsgManager.GetMessage("M_6317"), 400133, true);
@@ -304,7 +304,7 @@ namespace CheckList
 
                 if (ObjectId >= 1 & StageId >= 1 && WorkFlowTeamId >= 1)
                 {
-                    if (iObjectType == (int)ObjectType.Task)
+                    if (iObjectType == ObjectType.Task)
                     {
                         GetDocumentTypeForTask(ObjectId, ref IS_DOCUMENTTASK, ref DOC_TYPE_CODE, ref rsErr);
                         if (IS_DOCUMENTTASK == 1 && DOC_TYPE_CODE == "")
@@ -313,7 +313,7 @@ namespace CheckList
                             throw new Exception("Error in getting genealogy of the Document Task.");
                         }
                     }
-                    iRet = GetCheckListForRoutingId((int)ObjectType.WorkFlow, RoutingID, iRunId, StageId, ref orDts, ref sErr);
+                    iRet = GetCheckListForRoutingId(ObjectType.WorkFlow, RoutingID, iRunId, StageId, ref orDts, ref sErr);
                     if (iRet < 0)
                         throw new Exception(sErr);
 
@@ -345,7 +345,7 @@ namespace CheckList
                         }
                         else if (orDts.Tables[0].Rows.Count == 0)
                         {
-                            if (iObjectType == (int)ObjectType.Task)
+                            if (iObjectType == ObjectType.Task)
                             {
                                 iRet = GetGenoKey(iObjectType, ObjectId, ref iGenoId, ref rsErr);
                                 if (iRet == -1)
@@ -369,7 +369,7 @@ namespace CheckList
                                 if (IS_DOCUMENTTASK == 1)
                                 {
                                     iGenoId = Convert.ToInt32(DOC_TYPE_CODE);
-                                    iRet = GetCheckListForObjects((int)ObjectType.Document, iGenoId, StageId, WorkFlowTeamId, ref oDsCheckList, ref rsErr);
+                                    iRet = GetCheckListForObjects(ObjectType.Document, iGenoId, StageId, WorkFlowTeamId, ref oDsCheckList, ref rsErr);
                                     if (iRet == -1)
                                     {
                                         iRet = -1;
@@ -386,7 +386,7 @@ namespace CheckList
                                         {
                                             enumRetval = CEnum.ReturnCodes.E_OK;
                                             if (RoutingID > 0)
-                                                enumRetval = oChecklist.MakeCheckList((int)ObjectType.WorkFlow, RoutingID, iGenoId, Convert.ToInt32(orNewDr["CHKL_ID"].ToString()), ref iChecklist_Trans_Id, ref rsErr);
+                                                enumRetval = oChecklist.MakeCheckList(ObjectType.WorkFlow, RoutingID, iGenoId, Convert.ToInt32(orNewDr["CHKL_ID"].ToString()), ref iChecklist_Trans_Id, ref rsErr);
                                             if (enumRetval == CEnum.ReturnCodes.E_OK)
                                             {
                                                 oRow = orDts.Tables[0].NewRow();
@@ -394,7 +394,7 @@ namespace CheckList
                                                 oRow["CHKL_ID"] = Convert.ToInt32(orNewDr["CHKL_ID"].ToString());
                                                 oRow["DESCR"] = orNewDr["DESCR"].ToString();
                                                 oRow["STATUS"] = (int)CEnum.CheckListStatus.PENDING;
-                                                oRow["OBJ_TYPE"] = (int)ObjectType.WorkFlow;
+                                                oRow["OBJ_TYPE"] = ObjectType.WorkFlow;
                                                 oRow["OBJ_ID"] = RoutingID;
                                                 orDts.Tables[0].Rows.Add(oRow);
                                                 orDts.Tables[0].AcceptChanges();
@@ -435,7 +435,7 @@ namespace CheckList
                                         foreach (DataRow orNewDr in oDsCheckList.Tables[0].Rows)
                                         {
                                             // get the check list transaction id
-                                            sSQL[0] = "*,SELECT CHKL_TRN_ID,CHKL_ID FROM CHKL_TRN_HDR  WHERE CHKL_ID =" + Convert.ToInt32(orNewDr["CHKL_ID"].ToString()) + " AND OBJ_ID= " + RoutingID + " AND OBJ_TYPE =" + (int)ObjectType.WorkFlow + "";
+                                            sSQL[0] = "*,SELECT CHKL_TRN_ID,CHKL_ID FROM CHKL_TRN_HDR  WHERE CHKL_ID =" + Convert.ToInt32(orNewDr["CHKL_ID"].ToString()) + " AND OBJ_ID= " + RoutingID + " AND OBJ_TYPE =" + ObjectType.WorkFlow + "";
                                             iRet = oTools.GetData(oTools.Native, sSQL, ref oDsTRNheder, ref rsErr);
                                             if (iRet < 0)
                                             {
@@ -449,7 +449,7 @@ namespace CheckList
                                             {
                                                 if (RoutingID > 0)
                                                 {
-                                                    enumRetval = oChecklist.MakeCheckList((int)ObjectType.WorkFlow, RoutingID, iGenoId, Convert.ToInt32(orNewDr["CHKL_ID"].ToString()), ref iChecklist_Trans_Id, ref rsErr);
+                                                    enumRetval = oChecklist.MakeCheckList(ObjectType.WorkFlow, RoutingID, iGenoId, Convert.ToInt32(orNewDr["CHKL_ID"].ToString()), ref iChecklist_Trans_Id, ref rsErr);
                                                     if (enumRetval == CEnum.ReturnCodes.E_FAILED)
                                                     {
                                                         continue;
@@ -461,7 +461,7 @@ namespace CheckList
                                             oRow["CHKL_ID"] = Convert.ToInt32(orNewDr["CHKL_ID"].ToString());
                                             oRow["DESCR"] = orNewDr["DESCR"].ToString();
                                             oRow["STATUS"] = (int)CEnum.CheckListStatus.PENDING;
-                                            oRow["OBJ_TYPE"] = (int)ObjectType.WorkFlow;
+                                            oRow["OBJ_TYPE"] = ObjectType.WorkFlow;
                                             oRow["OBJ_ID"] = RoutingID;
                                             orDts.Tables[0].Rows.Add(oRow);
                                             orDts.Tables[0].AcceptChanges();
@@ -520,7 +520,7 @@ namespace CheckList
                                     {
                                         enumRetval = CEnum.ReturnCodes.E_OK;
                                         if (RoutingID > 0)
-                                            enumRetval = oChecklist.MakeCheckList((int)ObjectType.WorkFlow, RoutingID, iGenoId, Convert.ToInt32(orNewDr["CHKL_ID"].ToString()), ref iChecklist_Trans_Id, ref rsErr);
+                                            enumRetval = oChecklist.MakeCheckList(ObjectType.WorkFlow, RoutingID, iGenoId, Convert.ToInt32(orNewDr["CHKL_ID"].ToString()), ref iChecklist_Trans_Id, ref rsErr);
                                         if (enumRetval == CEnum.ReturnCodes.E_OK)
                                         {
                                             oRow = orDts.Tables[0].NewRow();
@@ -528,7 +528,7 @@ namespace CheckList
                                             oRow["CHKL_ID"] = Convert.ToInt32(orNewDr["CHKL_ID"].ToString());
                                             oRow["DESCR"] = orNewDr["DESCR"].ToString();
                                             oRow["STATUS"] = (int)CEnum.CheckListStatus.PENDING;
-                                            oRow["OBJ_TYPE"] = (int)ObjectType.WorkFlow;
+                                            oRow["OBJ_TYPE"] = ObjectType.WorkFlow;
                                             oRow["OBJ_ID"] = RoutingID;
                                             orDts.Tables[0].Rows.Add(oRow);
                                             orDts.Tables[0].AcceptChanges();

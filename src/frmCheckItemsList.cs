@@ -518,7 +518,7 @@ namespace CheckList
                 tsbCmbStatus.SelectedIndex = (tsbCmbStatus.Items.Count > 0 ? 0 : -1);
 
                 oCWEIManager = new Shared.CWEIManager(ref oTools);
-                oObjectToSerialize = (object)this;
+                oObjectToSerialize = this;
                 string sDatabase = string.Empty;
 
 

@@ -362,7 +362,7 @@ namespace CheckList
 			iRet = -1;
 			try
 			{
-				oTools.Localize(this, (Enumerators.FormID) Enumerators.FormID.frmCheckListItemMaster);
+				oTools.Localize(this, Enumerators.FormID.frmCheckListItemMaster);
 				string Login; 
 				Login = oTools.LoginName;
 				WSecurity.Tools oSecurity = new WSecurity.Tools(ref oTools);

@@ -1035,7 +1035,7 @@ namespace CheckList
 				try
 				{
 					DataRow[] drrows = null;
-					drrows = oDsActive.Tables[1].Select("PARENT_ITEM_ID =" + oTools.ConvertToInt(iParentItemID.ToString()));
+					drrows = oDsActive.Tables[1].Select("PARENT_ITEM_ID =" + iParentItemID);
 					if (drrows.Length > 0)
 					{
 						for (int i = 0; i < drrows.Length; i++)

@@ -319,7 +319,7 @@ namespace CheckList
                 CWEIManager roWMgr = null;
                 object roCtrl = null ;
                 roWMgr = new CWEIManager(ref oTools);
-                roCtrl = (object)this;
+                roCtrl = this;
                 string sCtrlDesc = string.Empty;
                 roWMgr.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref roCtrl, ref sCtrlDesc);
             }

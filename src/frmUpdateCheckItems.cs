@@ -150,7 +150,7 @@ namespace CheckList
 				object objForm = null;
 
 				weiMan = new CWEIManager(ref oTools);
-				objForm = (Form)this;
+				objForm = this;
 				string sRetval = string.Empty;
 				weiMan.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref objForm, ref sRetval);
 			}
