@@ -457,19 +457,19 @@ namespace CheckList
                     // iObjectSelected and sObjectTypeSelected from the code string it is given, so
                     // those fields follow its switch, not this combo value.
                     iObjectSelected = Convert.ToInt32(cmbObject.SelectedValue.ToString());
-                    if (iObjectSelected == 3) {
+                    if (iObjectSelected == ObjectType.DCR) {
                         txtObjectType.Text = "DCR";
                         iRet = FillCheckList("DCR", ref sErr);
                         if (iRet < 0) {
                             throw new Exception(oTools.GetMessage("Error in getting DCR Checklist", 400002, true) + sErr);
                         }
-                    } else if (iObjectSelected == 4) {
+                    } else if (iObjectSelected == ObjectType.DCN) {
                         txtObjectType.Text = "DCN";
                         iRet = FillCheckList("DCN", ref sErr);
                         if (iRet < 0) {
                             throw new Exception(oTools.GetMessage("Error in getting DCN Checklist", 400003, true) + sErr);
                         }
-                    } else if (iObjectSelected == 5) {
+                    } else if (iObjectSelected == ObjectType.WorkFlow) {
                         txtObjectType.Text = "WF";
                         iRet = FillCheckList("WF", ref sErr);
                         if (iRet < 0) {
@@ -494,9 +494,9 @@ namespace CheckList
             try {
                 iRet = 0;
                 oDs = new DataSet();
-                if (iObjectSelected == 1 || iObjectSelected == 2) {
+                if (iObjectSelected == ObjectType.Document || iObjectSelected == ObjectType.Task) {
                     sSQL[0] = "*,SELECT DESCR,CHK_ID FROM CHKL_HDR_MSTR WHERE (OBJ_TYPE =" + iObjectSelected + ") AND (OBJ_SUBTYPE= '" + oTools.CompileSQL(sObjectTypeSelected) + "')";
-                } else if (iObjectSelected == 3 || iObjectSelected == 4 || iObjectSelected == 5) {
+                } else if (iObjectSelected == ObjectType.DCR || iObjectSelected == ObjectType.DCN || iObjectSelected == ObjectType.WorkFlow) {
                     sSQL[0] = "*,SELECT DESCR,CHK_ID FROM CHKL_HDR_MSTR WHERE (OBJ_TYPE =" + iObjectSelected + ")";
                 }
                 iRet = oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErr);
@@ -603,9 +603,9 @@ namespace CheckList
                     oDs = new DataSet();
                     // Same type rules as the other loaders: 1 and 2 add the subtype filter, 3 to 5
                     // filter on type alone.
-                    if (iObjectSelected == 1 || iObjectSelected == 2) {
+                    if (iObjectSelected == ObjectType.Document || iObjectSelected == ObjectType.Task) {
                         sSQL[0] = "*,SELECT DESCR,CHK_ID FROM CHKL_HDR_MSTR WHERE (OBJ_TYPE =" + iObjectSelected + ") AND (OBJ_SUBTYPE= '" + oTools.CompileSQL(sObjectTypeSelected) + "')";
-                    } else if (iObjectSelected == 3 || iObjectSelected == 4 || iObjectSelected == 5) {
+                    } else if (iObjectSelected == ObjectType.DCR || iObjectSelected == ObjectType.DCN || iObjectSelected == ObjectType.WorkFlow) {
                         sSQL[0] = "*,SELECT DESCR,CHK_ID FROM CHKL_HDR_MSTR WHERE (OBJ_TYPE =" + iObjectSelected + ")";
                     }
                     iRet = oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErr);
@@ -662,17 +662,17 @@ namespace CheckList
                 sSQL = new string[1];
                 switch (CLObjectSelected) {
                     case "DCN":
-                        iObjectSelected = 4;
+                        iObjectSelected = ObjectType.DCN;
                         sObjectTypeSelected = "DCN";
                         sSQL[0] = "*,SELECT DESCR,CHK_ID FROM CHKL_HDR_MSTR WHERE (OBJ_TYPE =" + iObjectSelected + ") AND (OBJ_SUBTYPE= '" + oTools.CompileSQL(sObjectTypeSelected) + "')";
                         break;
                     case "DCR":
-                        iObjectSelected = 3;
+                        iObjectSelected = ObjectType.DCR;
                         sObjectTypeSelected = "DCR";
                         sSQL[0] = "*,SELECT DESCR,CHK_ID FROM CHKL_HDR_MSTR WHERE (OBJ_TYPE =" + iObjectSelected + ") AND (OBJ_SUBTYPE= '" + oTools.CompileSQL(sObjectTypeSelected) + "')";
                         break;
                     case "WF":
-                        iObjectSelected = 5;
+                        iObjectSelected = ObjectType.WorkFlow;
                         sObjectTypeSelected = "WF";
                         sSQL[0] = "*,SELECT DESCR,CHK_ID FROM CHKL_HDR_MSTR WHERE (OBJ_TYPE =" + iObjectSelected + ") AND (OBJ_SUBTYPE= '" + oTools.CompileSQL(sObjectTypeSelected) + "')";
                         break;
@@ -768,9 +768,9 @@ namespace CheckList
                 // still reports them after the insert has succeeded.
                 try {
                     oDs = new DataSet();
-                    if (iObjectSelected == 1 || iObjectSelected == 2) {
+                    if (iObjectSelected == ObjectType.Document || iObjectSelected == ObjectType.Task) {
                         sSQL[0] = "*,SELECT DESCR,CHK_ID FROM CHKL_HDR_MSTR WHERE (OBJ_TYPE =" + iObjectSelected + ") AND (OBJ_SUBTYPE= '" + oTools.CompileSQL(sObjectTypeSelected) + "')";
-                    } else if (iObjectSelected == 3 || iObjectSelected == 4 || iObjectSelected == 5) {
+                    } else if (iObjectSelected == ObjectType.DCR || iObjectSelected == ObjectType.DCN || iObjectSelected == ObjectType.WorkFlow) {
                         sSQL[0] = "*,SELECT DESCR,CHK_ID FROM CHKL_HDR_MSTR WHERE (OBJ_TYPE =" + iObjectSelected + ")";
                     }
                     iRet = oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErr);

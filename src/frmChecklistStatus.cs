@@ -403,11 +403,11 @@ namespace CheckList
                     DataRow[] oDRows = oDSChecklists.Tables[0].Select("STATUS=0");
                     if ((oDRows != null && oDRows.Length > 0))
                     {
-                        ICheckListStatus = 0;
+                        ICheckListStatus = (int)CEnum.CheckListStatus.PENDING;
                     }
                     else
                     {
-                        ICheckListStatus = 1;
+                        ICheckListStatus = (int)CEnum.CheckListStatus.CLOSED;
                     }
                 }
             }

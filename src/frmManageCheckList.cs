@@ -281,7 +281,7 @@ namespace CheckList
                 // are applied over the localized layout.
                 oTools.Localize(this, Shared.Enumerators.FormID.CheckListDetails);
                 iRet = -1;
-                if (iObj ==1 || iObj == 2)
+                if (iObj == ObjectType.Document || iObj == ObjectType.Task)
                 {
                     // For object kinds 1 and 2, a failed type lookup leaves only Close usable; the
                     // thrown exception ends the load here and is shown below.
@@ -348,9 +348,9 @@ namespace CheckList
             sSQL = new string[1];
             try
             {
-                if (iObj == 1 || iObj == 2)
+                if (iObj == ObjectType.Document || iObj == ObjectType.Task)
                 {
-                    if (iObj == 2)
+                    if (iObj == ObjectType.Task)
                         sSQL[0] = "*,SELECT TASK_TYPE_ID FROM WBS_DETAILS WHERE (TASK_ID =" + iObjId + ")";
                     else
                         sSQL[0] = "*,SELECT DOC_TYPE_CODE FROM DOC_INFO WHERE (IDOC_ID = @p0)";
