@@ -724,7 +724,7 @@ namespace CheckList
 			Nucleus_GateWay.CheckList.ChecklistTransaction checklistTransaction = new Nucleus_GateWay.CheckList.ChecklistTransaction();
 			Nucleus_GateWay.CheckList.ChecklistTransactionDetail checklistTransactionDetailNew = null;
 			
-			Nucleus_GateWay.cWebAPI CWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
+			Nucleus_GateWay.cWebAPI oWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
 			try
 			{
 				if (xtlActiveChecklist.Selection.Count == 0)
@@ -830,11 +830,11 @@ namespace CheckList
 				if (oDsActive != null && oDsActive.Tables.Count > 0 && oDsActive.Tables[0].Rows.Count > 0)
 				{
 					checklistTransaction.checklistTransactionDetails = new List<Nucleus_GateWay.CheckList.ChecklistTransactionDetail>();
-					int q = 0;
+					int iProcessCount = 0;
 					checkListTransactionRequest.Token = oTools.sToken;
 					for (int i = 0; i < oDsActive.Tables[0].Rows.Count; i++)
 					{
-						checklistTransaction.PROCESS_ID = q + 1;
+						checklistTransaction.PROCESS_ID = iProcessCount + 1;
 
 						checklistTransaction.checklistTransactionHeader = new Nucleus_GateWay.CheckList.ChecklistTransactionHeader();
 						checklistTransaction.checklistTransactionDetails = new List<Nucleus_GateWay.CheckList.ChecklistTransactionDetail>();
@@ -871,18 +871,18 @@ namespace CheckList
 							checklistTransactionDetails = checklistTransaction.checklistTransactionDetails
 						});
 
-						q++;
+						iProcessCount++;
 					}
 				}
 
-				checklistTransactionResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/UpdateTriggeredChecklist", checkListTransactionRequest);
+				checklistTransactionResponse = oWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/UpdateTriggeredChecklist", checkListTransactionRequest);
 				if (checklistTransactionResponse != null && checklistTransactionResponse.Token.ToString().Length == 0)
 				{
 					string token = string.Empty;
 					if (oTools.Relogin(ref token) == 1)
 					{
 						checkListTransactionRequest.Token = oTools.sToken;
-						checklistTransactionResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/UpdateTriggeredChecklist", checkListTransactionRequest);
+						checklistTransactionResponse = oWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/UpdateTriggeredChecklist", checkListTransactionRequest);
 					}
 				}
 				if (checklistTransactionResponse != null && checklistTransactionResponse.ProcessDetails[0].ProcessStatus == (int)NucleusEnumerators.ReturnCode_Nucleus.Success)
@@ -914,9 +914,9 @@ namespace CheckList
 			int iCloseCount = 0;
 			Nucleus_GateWay.CheckList.ChecklistClosureRequest checkListClosureRequest = new Nucleus_GateWay.CheckList.ChecklistClosureRequest();
 			Nucleus_GateWay.Utilities.ProcessResponse checklistClosureResponse = new Nucleus_GateWay.Utilities.ProcessResponse();
-			Nucleus_GateWay.CheckList.ChecklistClosureDetail ChecklistClosureDetail = null;
+			Nucleus_GateWay.CheckList.ChecklistClosureDetail checklistClosureDetail = null;
 			Nucleus_GateWay.CheckList.ChecklistClosureDetail ChecklistClosureDetailNew = new Nucleus_GateWay.CheckList.ChecklistClosureDetail();
-			Nucleus_GateWay.cWebAPI CWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
+			Nucleus_GateWay.cWebAPI oWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
 			try
 			{
 				checkListClosureRequest.Token = oTools.sToken;
@@ -925,21 +925,21 @@ namespace CheckList
 				{
 					for (int i = 0; i < oDsActive.Tables[0].Rows.Count; i++)
 					{
-						ChecklistClosureDetail = new Nucleus_GateWay.CheckList.ChecklistClosureDetail();
-						ChecklistClosureDetail.PROCESS_ID = iCloseCount + 1;
-						ChecklistClosureDetail.CHECKLIST_TRIGGER_ID = oTools.ConvertToInt(oDsActive.Tables[0].Rows[i]["CHECKLIST_TRIGGER_ID"].ToString());
-						checkListClosureRequest.checklistClosureDetails.Add(ChecklistClosureDetail);
+						checklistClosureDetail = new Nucleus_GateWay.CheckList.ChecklistClosureDetail();
+						checklistClosureDetail.PROCESS_ID = iCloseCount + 1;
+						checklistClosureDetail.CHECKLIST_TRIGGER_ID = oTools.ConvertToInt(oDsActive.Tables[0].Rows[i]["CHECKLIST_TRIGGER_ID"].ToString());
+						checkListClosureRequest.checklistClosureDetails.Add(checklistClosureDetail);
 						iCloseCount++;
 					}
 
-					checklistClosureResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistClosureRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/CloseChecklist", checkListClosureRequest);
+					checklistClosureResponse = oWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistClosureRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/CloseChecklist", checkListClosureRequest);
 					if (checklistClosureResponse != null && checklistClosureResponse.Token.ToString().Length == 0)
 					{
 						string token = string.Empty;
 						if (oTools.Relogin(ref token) == 1)
 						{
 							checkListClosureRequest.Token = oTools.sToken;
-							checklistClosureResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistClosureRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/CloseChecklist", checkListClosureRequest);
+							checklistClosureResponse = oWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistClosureRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/CloseChecklist", checkListClosureRequest);
 						}
 					}
 					if (checklistClosureResponse != null && checklistClosureResponse.ProcessDetails[0].ProcessStatus == (int)NucleusEnumerators.ReturnCode_Nucleus.Success)
@@ -1242,13 +1242,13 @@ namespace CheckList
 		}
 		private void gvIterations_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
 		{
-			int RevNo = -1;
+			int iTriggerObjectID = -1;
 			string sCsFilter = string.Empty;
 			int iStatus = -1;
 			try
 			{
 				DataRow oRow = gvIterations.GetDataRow(e.FocusedRowHandle);
-				if (oRow != null) Int32.TryParse(oRow["TRIGGER_OBJECT_ID"].ToString(), out RevNo);
+				if (oRow != null) Int32.TryParse(oRow["TRIGGER_OBJECT_ID"].ToString(), out iTriggerObjectID);
 
 				if (oDsComplete != null && oDsComplete.Tables.Count > 0 && oDsComplete.Tables[0].Rows.Count > 0)
 				{
@@ -1291,7 +1291,7 @@ namespace CheckList
 
 					if (sCsFilter.Length > 0)
 					{
-						sCsFilter = sCsFilter + " AND TRIGGER_OBJECT_ID =" + RevNo + "";
+						sCsFilter = sCsFilter + " AND TRIGGER_OBJECT_ID =" + iTriggerObjectID + "";
 					}
 					oDsComplete.Tables[0].DefaultView.RowFilter = sCsFilter;
 					grdUsers.DataSource = null;
@@ -1742,7 +1742,7 @@ namespace CheckList
 
 		private void tsbRemoveChecklist_Click(object sender, EventArgs e)
 		{
-			int iChklOrItem = -1;
+			int iChklId = -1;
 			int iChkAssignId = -1;
 			int iManualAssign = -1;
 			int iItemType = -1;
@@ -1752,36 +1752,35 @@ namespace CheckList
 			Nucleus_GateWay.Utilities.ProcessResponse checklistTransactionResponse = new Nucleus_GateWay.Utilities.ProcessResponse();
 			Nucleus_GateWay.CheckList.ChecklistTransaction checklistTransaction = new Nucleus_GateWay.CheckList.ChecklistTransaction();
 
-			Nucleus_GateWay.cWebAPI CWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
+			Nucleus_GateWay.cWebAPI oWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
 			try
 			{
 				if (xtlAssignChecklist.Selection.Count == 0)
 				{
 					throw new System.Exception("Please select any checklist.");
 				}
-				iChklOrItem = Convert.ToInt32((xtlAssignChecklist.Selection[0])["CHECKLIST_ID"].ToString());
+				iChklId = Convert.ToInt32((xtlAssignChecklist.Selection[0])["CHECKLIST_ID"].ToString());
 				iManualAssign = Convert.ToInt32((xtlAssignChecklist.Selection[0])["ASSIGN_TYPE"].ToString());
 				iItemType = Convert.ToInt32((xtlAssignChecklist.Selection[0])["ITEM_TYPE"].ToString());
 				if (iItemType == 1 && iManualAssign == 1)
 				{
-					if (iChklOrItem > 0)
+					if (iChklId > 0)
 					{
 						if (oDsAssign != null && oDsAssign.Tables.Count > 0 && oDsAssign.Tables[0].Rows.Count > 0)
 						{
-							int q = 0;
 							checkListTransactionRequest.Token = oTools.sToken;
 							checkListTransactionRequest.checklistTransaction = new List<Nucleus_GateWay.CheckList.ChecklistTransaction>();
 							drrows = null;
-							drrows = oDsAssign.Tables[0].Select("CHECKLIST_ID = " + iChklOrItem + "");
+							drrows = oDsAssign.Tables[0].Select("CHECKLIST_ID = " + iChklId + "");
 							if (drrows != null && drrows.Length > 0)
 							{
 								iChkAssignId = Convert.ToInt32(drrows[0]["CHECKLIST_ASSIGN_ID"].ToString());
 
-								checklistTransaction.PROCESS_ID = q + 1;
+								checklistTransaction.PROCESS_ID = 1;
 								checklistTransaction.checklistTransactionHeader = new Nucleus_GateWay.CheckList.ChecklistTransactionHeader();
 								checklistTransaction.checklistTransactionHeader.OPERATION_ID = 6;
 								checklistTransaction.checklistTransactionHeader.CHECKLIST_ASSIGN_ID = iChkAssignId;
-								checklistTransaction.checklistTransactionHeader.CHECKLIST_ID = iChklOrItem;
+								checklistTransaction.checklistTransactionHeader.CHECKLIST_ID = iChklId;
 								checkListTransactionRequest.checklistTransaction.Add(new Nucleus_GateWay.CheckList.ChecklistTransaction
 								{
 									PROCESS_ID = checklistTransaction.PROCESS_ID,
@@ -1790,14 +1789,14 @@ namespace CheckList
 							}
 						}
 
-						checklistTransactionResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualChecklistAssignment", checkListTransactionRequest);
+						checklistTransactionResponse = oWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualChecklistAssignment", checkListTransactionRequest);
 						if (checklistTransactionResponse != null && checklistTransactionResponse.Token.ToString().Length == 0)
 						{
 							string token = string.Empty;
 							if (oTools.Relogin(ref token) == 1)
 							{
 								checkListTransactionRequest.Token = oTools.sToken;
-								checklistTransactionResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualChecklistAssignment", checkListTransactionRequest);
+								checklistTransactionResponse = oWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualChecklistAssignment", checkListTransactionRequest);
 							}
 						}
 						if (checklistTransactionResponse != null && checklistTransactionResponse.ProcessDetails[0].ProcessStatus == (int)NucleusEnumerators.ReturnCode_Nucleus.Success)
@@ -1836,7 +1835,7 @@ namespace CheckList
 			Nucleus_GateWay.CheckList.ChecklistTransaction checklistTransaction = new Nucleus_GateWay.CheckList.ChecklistTransaction();
 			Nucleus_GateWay.CheckList.ChecklistTransactionDetail checklistTransactionDetailNew = null;
 
-			Nucleus_GateWay.cWebAPI CWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
+			Nucleus_GateWay.cWebAPI oWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
 			try
 			{
 				if (xtlAssignChecklist.Selection.Count == 0)
@@ -1865,10 +1864,9 @@ namespace CheckList
 							checkListTransactionRequest.checklistTransaction = new List<Nucleus_GateWay.CheckList.ChecklistTransaction>();
 							if (oDsAssign != null && oDsAssign.Tables.Count > 0 && oDsAssign.Tables[0].Rows.Count > 0)
 							{
-								int q = 1;
 								checkListTransactionRequest.Token = oTools.sToken;
 								checklistTransaction.checklistTransactionDetails = new List<Nucleus_GateWay.CheckList.ChecklistTransactionDetail>();
-								checklistTransaction.PROCESS_ID = q;
+								checklistTransaction.PROCESS_ID = 1;
 								checklistTransactionDetailNew = new Nucleus_GateWay.CheckList.ChecklistTransactionDetail();
 								checklistTransactionDetailNew.OPERATION_ID = 12;
 								checklistTransactionDetailNew.PARENT_ITEM_ID = iChklItemId;
@@ -1884,14 +1882,14 @@ namespace CheckList
 								});
 							}
 
-							checklistTransactionResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualCheckPointAssignment", checkListTransactionRequest);
+							checklistTransactionResponse = oWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualCheckPointAssignment", checkListTransactionRequest);
 							if (checklistTransactionResponse != null && checklistTransactionResponse.Token.ToString().Length == 0)
 							{
 								string token = string.Empty;
 								if (oTools.Relogin(ref token) == 1)
 								{
 									checkListTransactionRequest.Token = oTools.sToken;
-									checklistTransactionResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualCheckPointAssignment", checkListTransactionRequest);
+									checklistTransactionResponse = oWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualCheckPointAssignment", checkListTransactionRequest);
 								}
 							}
 							if (checklistTransactionResponse != null && checklistTransactionResponse.ProcessDetails[0].ProcessStatus == (int)NucleusEnumerators.ReturnCode_Nucleus.Success)
@@ -1920,11 +1918,11 @@ namespace CheckList
 
 		private void tsbEditCheckpoint_Click(object sender, EventArgs e)
 		{
-			int iChklOrItem = -1;
+			int iChklItemId = -1;
 			int iItemType = -1;
 			int iManualAssign = -1;
 			int iChklId = -1;
-			int iChklItemId = -1;
+			int iChkAssignId = -1;
 			string sNewText = string.Empty;
 			string sFullText = string.Empty;
 			int iParentId = -1;
@@ -1934,7 +1932,7 @@ namespace CheckList
 			Nucleus_GateWay.CheckList.ChecklistTransaction checklistTransaction = new Nucleus_GateWay.CheckList.ChecklistTransaction();
 			Nucleus_GateWay.CheckList.ChecklistTransactionDetail checklistTransactionDetailNew = null;
 
-			Nucleus_GateWay.cWebAPI CWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
+			Nucleus_GateWay.cWebAPI oWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
 			try
 			{
 				if (xtlAssignChecklist.Selection.Count == 0)
@@ -1947,8 +1945,8 @@ namespace CheckList
 				{
 					sNewText = ((xtlAssignChecklist.Selection[0])["ITEM_DESCRIPTION"]).ToString();
 					iChklId = System.Convert.ToInt32(((xtlAssignChecklist.Selection[0])["CHECKLIST_ID"]).ToString());
-					iChklOrItem = System.Convert.ToInt32(((xtlAssignChecklist.Selection[0])["CHECKLIST_ITEM_ID"]).ToString());
-					iChklItemId = System.Convert.ToInt32(((xtlAssignChecklist.Selection[0])["CHECKLIST_ASSIGN_ID"]).ToString());
+					iChklItemId = System.Convert.ToInt32(((xtlAssignChecklist.Selection[0])["CHECKLIST_ITEM_ID"]).ToString());
+					iChkAssignId = System.Convert.ToInt32(((xtlAssignChecklist.Selection[0])["CHECKLIST_ASSIGN_ID"]).ToString());
 					iParentId = System.Convert.ToInt32(((xtlAssignChecklist.Selection[0])["PARENT_ITEM_ID"]).ToString());
 					if (oTools.oIShowObj.AddComments(ref sNewText, ref sFullText, true, false) == 1)
 					{
@@ -1959,15 +1957,14 @@ namespace CheckList
 								checkListTransactionRequest.checklistTransaction = new List<Nucleus_GateWay.CheckList.ChecklistTransaction>();
 								if (oDsAssign != null && oDsAssign.Tables.Count > 0 && oDsAssign.Tables[0].Rows.Count > 0)
 								{
-									int q = 0;
 									checkListTransactionRequest.Token = oTools.sToken;
 									checklistTransaction.checklistTransactionDetails = new List<Nucleus_GateWay.CheckList.ChecklistTransactionDetail>();
-									checklistTransaction.PROCESS_ID = q + 1;
+									checklistTransaction.PROCESS_ID = 1;
 									checklistTransactionDetailNew = new Nucleus_GateWay.CheckList.ChecklistTransactionDetail();
 									checklistTransactionDetailNew.OPERATION_ID = 13;
-									checklistTransactionDetailNew.PARENT_ITEM_ID = iChklOrItem;
-									checklistTransactionDetailNew.CHECKLIST_ITEM_ID = iChklOrItem;
-									checklistTransactionDetailNew.CHECKLIST_ASSIGN_ID = iChklItemId;
+									checklistTransactionDetailNew.PARENT_ITEM_ID = iChklItemId;
+									checklistTransactionDetailNew.CHECKLIST_ITEM_ID = iChklItemId;
+									checklistTransactionDetailNew.CHECKLIST_ASSIGN_ID = iChkAssignId;
 									checklistTransactionDetailNew.MANUAL_ITEM_DESCRIPTION = sNewText;
 
 									checklistTransaction.checklistTransactionDetails.Add(checklistTransactionDetailNew);
@@ -1978,14 +1975,14 @@ namespace CheckList
 									});
 								}
 
-								checklistTransactionResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualCheckPointAssignment", checkListTransactionRequest);
+								checklistTransactionResponse = oWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualCheckPointAssignment", checkListTransactionRequest);
 								if (checklistTransactionResponse != null && checklistTransactionResponse.Token.ToString().Length == 0)
 								{
 									string token = string.Empty;
 									if (oTools.Relogin(ref token) == 1)
 									{
 										checkListTransactionRequest.Token = oTools.sToken;
-										checklistTransactionResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualCheckPointAssignment", checkListTransactionRequest);
+										checklistTransactionResponse = oWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualCheckPointAssignment", checkListTransactionRequest);
 									}
 								}
 								if (checklistTransactionResponse != null && checklistTransactionResponse.ProcessDetails[0].ProcessStatus == (int)NucleusEnumerators.ReturnCode_Nucleus.Success)
@@ -2017,9 +2014,9 @@ namespace CheckList
 			try
 			{
 				int iChklId = -1;
-				int iChklOrItem = -1;
 				int iChklItemId = -1;
 				int iChkAssignId = -1;
+				int iParentId = -1;
 				int iItemType = -1;
 				int iManualAssign = -1;
 				DataRow[] drrows = null;
@@ -2029,7 +2026,7 @@ namespace CheckList
 				Nucleus_GateWay.CheckList.ChecklistTransaction checklistTransaction = new Nucleus_GateWay.CheckList.ChecklistTransaction();
 				Nucleus_GateWay.CheckList.ChecklistTransactionDetail checklistTransactionDetailNew = null;
 
-				Nucleus_GateWay.cWebAPI CWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
+				Nucleus_GateWay.cWebAPI oWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
 				try
 				{
 					if (xtlAssignChecklist.Selection.Count == 0)
@@ -2041,22 +2038,21 @@ namespace CheckList
 					if (iItemType == 0 && iManualAssign == 1)
 					{
 						iChklId = Convert.ToInt32((xtlAssignChecklist.Selection[0])["CHECKLIST_ID"].ToString());
-						iChklOrItem = Convert.ToInt32((xtlAssignChecklist.Selection[0])["CHECKLIST_ITEM_ID"].ToString());
-						iChklItemId = Convert.ToInt32((xtlAssignChecklist.Selection[0])["CHECKLIST_ASSIGN_ID"].ToString());
-						iChkAssignId = Convert.ToInt32((xtlAssignChecklist.Selection[0])["PARENT_ITEM_ID"].ToString());
+						iChklItemId = Convert.ToInt32((xtlAssignChecklist.Selection[0])["CHECKLIST_ITEM_ID"].ToString());
+						iChkAssignId = Convert.ToInt32((xtlAssignChecklist.Selection[0])["CHECKLIST_ASSIGN_ID"].ToString());
+						iParentId = Convert.ToInt32((xtlAssignChecklist.Selection[0])["PARENT_ITEM_ID"].ToString());
 						if (iChklId > 0)
 						{
 							checkListTransactionRequest.checklistTransaction = new List<Nucleus_GateWay.CheckList.ChecklistTransaction>();
 							if (oDsAssign != null && oDsAssign.Tables.Count > 0 && oDsAssign.Tables[0].Rows.Count > 0)
 							{
-								int q = 0 ;
 								checkListTransactionRequest.Token = oTools.sToken;
 								checklistTransaction.checklistTransactionDetails = new List<Nucleus_GateWay.CheckList.ChecklistTransactionDetail>();
-								checklistTransaction.PROCESS_ID = q + 1;
+								checklistTransaction.PROCESS_ID = 1;
 								checklistTransactionDetailNew = new Nucleus_GateWay.CheckList.ChecklistTransactionDetail();
 								checklistTransactionDetailNew.OPERATION_ID = 14;
-								checklistTransactionDetailNew.CHECKLIST_ITEM_ID = iChklOrItem;
-								checklistTransactionDetailNew.CHECKLIST_ASSIGN_ID = iChklItemId;
+								checklistTransactionDetailNew.CHECKLIST_ITEM_ID = iChklItemId;
+								checklistTransactionDetailNew.CHECKLIST_ASSIGN_ID = iChkAssignId;
 
 								checklistTransaction.checklistTransactionDetails.Add(checklistTransactionDetailNew);
 								checkListTransactionRequest.checklistTransaction.Add(new Nucleus_GateWay.CheckList.ChecklistTransaction
@@ -2066,14 +2062,14 @@ namespace CheckList
 								});
 							}
 
-							checklistTransactionResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualCheckPointAssignment", checkListTransactionRequest);
+							checklistTransactionResponse = oWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualCheckPointAssignment", checkListTransactionRequest);
 							if (checklistTransactionResponse != null && checklistTransactionResponse.Token.ToString().Length == 0)
 							{
 								string token = string.Empty;
 								if (oTools.Relogin(ref token) == 1)
 								{
 									checkListTransactionRequest.Token = oTools.sToken;
-									checklistTransactionResponse = CWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualCheckPointAssignment", checkListTransactionRequest);
+									checklistTransactionResponse = oWebAPI.Post<Nucleus_GateWay.CheckList.ChecklistTransactionRequest, Nucleus_GateWay.Utilities.ProcessResponse>("CheckList/ManageManualCheckPointAssignment", checkListTransactionRequest);
 								}
 							}
 							if (checklistTransactionResponse != null && checklistTransactionResponse.ProcessDetails[0].ProcessStatus == (int)NucleusEnumerators.ReturnCode_Nucleus.Success)
