@@ -574,13 +574,13 @@ namespace CheckList
                 txtDescr.Clear();
                 txtObjectType.Clear();
                 oCommomSearch = new CommomSearch(ref oTools);
-                string value_member = cmbObject.Text.ToString();
+                string sObjectName = cmbObject.Text.ToString();
                 DataSet _DataSet = new DataSet();
                 sSQL = new string[1];
                 sObjectTypeSelected = "";
                 // Maps the combo text to a subtype: "DCR", "DCN" and "Work Flow" set one, while
                 // "Document" and any unknown name leave it empty and skip the query.
-                switch (value_member) {
+                switch (sObjectName) {
                     case "Document":
                         break;
                     case "DCR":
@@ -947,8 +947,8 @@ namespace CheckList
             oTools.Msg("Loading...");
             Cursor.Current = Cursors.WaitCursor;
             String sCurrUser = oTools.LoginName;
-            WSecurity.Tools WSecTools = new WSecurity.Tools(ref oTools);
-            iRet = WSecTools.GetAdminAccess(sCurrUser, ref sErr);
+            WSecurity.Tools oWSecTools = new WSecurity.Tools(ref oTools);
+            iRet = oWSecTools.GetAdminAccess(sCurrUser, ref sErr);
             if (iRet == 0) {
                 btnAdd.Enabled = false;
                 btnDelete.Enabled = false;

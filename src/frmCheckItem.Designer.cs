@@ -43,11 +43,11 @@ namespace CheckList
             {
                 FormLoad();
                 Shared.CWEIManager oCWEIManager = null;
-                object cTools = null;
+                object oMainForm = null;
                 oCWEIManager = new Shared.CWEIManager(ref oTools);
-                cTools = this;
+                oMainForm = this;
                 string sErr = "";
-                oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref cTools, ref sErr);
+                oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oMainForm, ref sErr);
 
             }
             catch (System.Exception ex)
@@ -447,12 +447,12 @@ namespace CheckList
         {
             try
             {
-                frmCheckListItemMaster fm = new frmCheckListItemMaster(ref oTools, 1);
-                fm.ShowDialog();
-                if (fm.CHKITEM_ID > 0)
+                frmCheckListItemMaster oFrmCheckListItemMaster = new frmCheckListItemMaster(ref oTools, 1);
+                oFrmCheckListItemMaster.ShowDialog();
+                if (oFrmCheckListItemMaster.CHKITEM_ID > 0)
                 {
-                    AddNewItemTo_CHKL_DTL_MSTR(iChkID, fm.CHKITEM_ID);
-                    UpdateDatasetandFillGrid(fm.CHKITEM_DESCR, fm.CHKITEM_ID);
+                    AddNewItemTo_CHKL_DTL_MSTR(iChkID, oFrmCheckListItemMaster.CHKITEM_ID);
+                    UpdateDatasetandFillGrid(oFrmCheckListItemMaster.CHKITEM_DESCR, oFrmCheckListItemMaster.CHKITEM_ID);
                 }
                
             }

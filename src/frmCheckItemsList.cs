@@ -9,7 +9,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace CheckList
 {
-    #region frmCheckPointList
+    #region frmCheckItemsList
 
     public class frmCheckItemsList : System.Windows.Forms.Form
     {
@@ -493,7 +493,7 @@ namespace CheckList
             int iRetVal = -1;
             string sErr = string.Empty;
             Shared.CWEIManager oCWEIManager = null;
-            object oObjectToSerialize = null;
+            object oMainForm = null;
 
             try
             {
@@ -518,11 +518,11 @@ namespace CheckList
                 tsbCmbStatus.SelectedIndex = (tsbCmbStatus.Items.Count > 0 ? 0 : -1);
 
                 oCWEIManager = new Shared.CWEIManager(ref oTools);
-                oObjectToSerialize = this;
-                string sDatabase = string.Empty;
+                oMainForm = this;
+                string sErrString = string.Empty;
 
 
-                oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oObjectToSerialize, ref sDatabase);
+                oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oMainForm, ref sErrString);
 
             }
             catch (Exception Ex)

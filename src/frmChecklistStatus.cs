@@ -124,15 +124,15 @@ namespace CheckList
                     btnClose.Enabled = false;
                 }
 
-                Shared.CWEIManager CWI = null;
+                Shared.CWEIManager oCWEIManager = null;
                 object oParentForm = null;
-                CWI = new Shared.CWEIManager(ref oTools);
+                oCWEIManager = new Shared.CWEIManager(ref oTools);
                 oParentForm = this;
                 string strretMessage = string.Empty;
                 string strDLLName = System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name;
                 string strFormName = this.Name;
 
-                if (CWI.Initialise(strDLLName, strFormName, ref oParentForm, ref strretMessage) == 1)
+                if (oCWEIManager.Initialise(strDLLName, strFormName, ref oParentForm, ref strretMessage) == 1)
                 {
                 }
             }

@@ -316,12 +316,12 @@ namespace CheckList
 
                 // Runs last and only when nothing above threw, passing the assembly module name
                 // and this form's name to CWEIManager.Initialise.
-                CWEIManager roWMgr = null;
-                object roCtrl = null ;
-                roWMgr = new CWEIManager(ref oTools);
-                roCtrl = this;
-                string sCtrlDesc = string.Empty;
-                roWMgr.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref roCtrl, ref sCtrlDesc);
+                CWEIManager oCWEIManager = null;
+                object oMainForm = null ;
+                oCWEIManager = new CWEIManager(ref oTools);
+                oMainForm = this;
+                string sErrString = string.Empty;
+                oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oMainForm, ref sErrString);
             }
             catch (Exception err)
             {

@@ -244,8 +244,8 @@ namespace CheckList
             object oRefObject = null;
             oCWEIManager = new CWEIManager(ref oTools);
             oRefObject = this;
-            string sButtonName = string.Empty;
-            oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oRefObject, ref sButtonName);
+            string sErrString = string.Empty;
+            oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oRefObject, ref sErrString);
          
 		}
 		#endregion

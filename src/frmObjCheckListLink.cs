@@ -1,5 +1,5 @@
 /*
-Screen			:	frmLink.cs
+Screen			:	frmObjCheckListLink.cs
 Description		:	this screen is used to link checklist and objects
 */
 using System;
@@ -229,7 +229,7 @@ namespace CheckList
 		}
 		#endregion windows-controls-section
 
-		#region event-section-frmLink
+		#region event-section
 		#region miscellaneous-events
 		/// <summary>
 		/// Runs on every activation, so each time the form regains focus it is moved back to the
@@ -349,8 +349,8 @@ namespace CheckList
                 object oRefObject = null;
                 oCWEIManager = new CWEIManager(ref oTools);
                 oRefObject = this;
-                string sButtonName = string.Empty;
-                oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oRefObject, ref sButtonName);   
+                string sErrString = string.Empty;
+                oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oRefObject, ref sErrString);   
  			}
 			catch(Exception ex)
 			{

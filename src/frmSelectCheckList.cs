@@ -262,8 +262,8 @@ namespace CheckList
                 object oHost = null;
                 oWEI = new CWEIManager(ref oTools);
                 oHost = this;
-                string sFieldValue = string.Empty;
-                int iRet = oWEI.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oHost, ref sFieldValue);
+                string sErrString = string.Empty;
+                int iRet = oWEI.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oHost, ref sErrString);
                 if (iRet == 1)
                 {
                 }
