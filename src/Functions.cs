@@ -71,7 +71,6 @@ namespace CheckList
             iRet = -1;
 
             int intShow = -1;
-            int intAssignCount = -1;
 
             CChecklist oChecklist = new CChecklist();
             CEnum.ReturnCodes enumRetval = CEnum.ReturnCodes.E_FAILED;
@@ -253,11 +252,8 @@ namespace CheckList
 
         public int UpdateCheckList(string sObjectName, int ObjectId, int RoutingID, int StageId, int WorkFlowTeamId, int iRunId, ref string rsErr)
         {
-            int iError = 0;
             iRet = -1;
             int iObjectType = 0;
-            int iWorkFlowTeamID = 0;
-            int IGenoKey = 0;
             string DOC_TYPE_CODE = "";
             int IS_DOCUMENTTASK = 0;
             DataSet oDsCheckList = new DataSet();
@@ -267,7 +263,6 @@ namespace CheckList
             int iGenoId = -1;
             CChecklist oChecklist = new CChecklist();
             CEnum.ReturnCodes enumRetval = CEnum.ReturnCodes.E_FAILED;
-            int iChecklistID = -1;
             DataRow oRow = null;
 
             bool bIsEdit = true;

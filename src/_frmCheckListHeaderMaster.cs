@@ -575,7 +575,6 @@ namespace CheckList
                 txtObjectType.Clear();
                 oCommomSearch = new CommomSearch(ref oTools);
                 string sObjectName = cmbObject.Text.ToString();
-                DataSet _DataSet = new DataSet();
                 sSQL = new string[1];
                 sObjectTypeSelected = "";
                 // Maps the combo text to a subtype: "DCR", "DCN" and "Work Flow" set one, while

@@ -48,8 +48,6 @@ namespace CheckList
 		int FillValues(int iChkid,ref string srErr)
 		{
 			 int iRetVal=-1;
-			int iRet=-1;
-			string strSql=string.Empty;
 			
 			try
 			{

@@ -202,7 +202,6 @@ namespace CheckList
 
 		private void FillValues(int itabindex, bool bSave = false)
 		{
-			int iRet = -1;
 			string sErr = "";
 
 			try
@@ -479,7 +478,6 @@ namespace CheckList
 		{
 			iCheckWidthComplete = treeListColumn6.Width;
 			iCheckWidthActive = tcStatus.Width;
-			int RESULT = -1;
 			string result = string.Empty;
 			Nucleus_GateWay.cSecurity oCSecurity = new Nucleus_GateWay.cSecurity(ref oTools);
 			Shared.NucleusEnumerators.ReturnCode_Nucleus oSecurityResult = Shared.NucleusEnumerators.ReturnCode_Nucleus.ExecFailed;
@@ -910,12 +908,10 @@ namespace CheckList
 
 		private void CloseChecklist()
 		{
-			string sErr = string.Empty;
 			int iCloseCount = 0;
 			Nucleus_GateWay.CheckList.ChecklistClosureRequest checkListClosureRequest = new Nucleus_GateWay.CheckList.ChecklistClosureRequest();
 			Nucleus_GateWay.Utilities.ProcessResponse checklistClosureResponse = new Nucleus_GateWay.Utilities.ProcessResponse();
 			Nucleus_GateWay.CheckList.ChecklistClosureDetail checklistClosureDetail = null;
-			Nucleus_GateWay.CheckList.ChecklistClosureDetail ChecklistClosureDetailNew = new Nucleus_GateWay.CheckList.ChecklistClosureDetail();
 			Nucleus_GateWay.cWebAPI oWebAPI = new Nucleus_GateWay.cWebAPI(ref oTools);
 			try
 			{
@@ -949,16 +945,12 @@ namespace CheckList
 					}
 					else if (checklistClosureResponse != null && checklistClosureResponse.ProcessDetails != null && checklistClosureResponse.ProcessDetails.Count > 0)
 					{
-						//getting Process status failure records
-						List<ProcessDetail> failedProcessDetails = checklistClosureResponse.ProcessDetails.Where(x => x.ProcessStatus != (int)NucleusEnumerators.ReturnCode_Nucleus.Success).ToList<ProcessDetail>();
-
 						if (checklistClosureResponse.ProcessDetails[0].ErrorDetails != null && checklistClosureResponse.ProcessDetails[0].ErrorDetails.Count > 0 &&
 							!string.IsNullOrWhiteSpace(checklistClosureResponse.ProcessDetails[0].ErrorDetails[0].ErrorMsg))
 						{
 							if (checklistClosureResponse.ObjectInfo != null)
 							{
 							}
-							sErr = checklistClosureResponse.ProcessDetails[0].ErrorDetails[0].ErrorMsg;
 							throw new System.Exception(checklistClosureResponse.ProcessDetails[0].ErrorDetails[0].ErrorMsg);
 						}
 					}
@@ -1141,11 +1133,8 @@ namespace CheckList
 		private void btnView_Click(object sender, System.EventArgs e)
 		{
 			string sRowFilter = string.Empty;
-			string sCsFilter = string.Empty;
-			string oString = string.Empty;
 			string sCSRowFilter = string.Empty;
 			int iRevNo = -1;
-			int iCheckStatus = -1;
 			DataRow[] oDRRevNo = null;
 			try
 			{
@@ -1192,7 +1181,6 @@ namespace CheckList
 				if (checkBox1.Checked)
 				{
 					//for TRIGGER_OBJECT
-					iCheckStatus = 1;
 					if (sCSRowFilter.Length > 0)
 					{
 						sCSRowFilter += " AND IS_ATTENDED = 1";
@@ -1204,7 +1192,6 @@ namespace CheckList
 				}
 				else
 				{
-					iCheckStatus = 0;
 					if (sCSRowFilter.Length > 0)
 					{
 						sCSRowFilter += "AND (IS_ATTENDED = 0 OR IS_ATTENDED = 1)";
@@ -1244,7 +1231,6 @@ namespace CheckList
 		{
 			int iTriggerObjectID = -1;
 			string sCsFilter = string.Empty;
-			int iStatus = -1;
 			try
 			{
 				DataRow oRow = gvIterations.GetDataRow(e.FocusedRowHandle);
@@ -1266,7 +1252,6 @@ namespace CheckList
 					if (checkBox1.Checked)
 					{
 						//for TRIGGER_OBJECT
-						iStatus = 1;
 						if (sCsFilter.Length > 0)
 						{
 							sCsFilter += " AND IS_ATTENDED = 1";
@@ -1278,7 +1263,6 @@ namespace CheckList
 					}
 					else
 					{
-						iStatus = 0;
 						if (sCsFilter.Length > 0)
 						{
 							sCsFilter += "AND (IS_ATTENDED = 0 OR IS_ATTENDED = 1)";
@@ -1520,9 +1504,6 @@ namespace CheckList
 		{
 			int iID = -1;
 			DataRow[] oRow = null;
-			DataRow[] drrows = null;
-			string sErr = string.Empty;
-			int iResult = -1;
 			DataTable dtSelected = new DataTable();
 
 
@@ -1665,7 +1646,6 @@ namespace CheckList
 		{
 			int iID = -1;
 			DataRow[] oRow = null;
-			DataRow[] drrows = null;
 			DataTable dtSelected = new System.Data.DataTable();
 			try
 			{
@@ -1718,13 +1698,12 @@ namespace CheckList
 		}
 		private void tsbAssignChecklist_Click(object sender, EventArgs e)
 		{
-			int iID = -1;
 			string sErr = string.Empty;
 
 			try
 			{
 				Functions oFunctions = new Functions(ref oTools);
-				iID = oFunctions.Select_CheckList(iUObjectType, iUObjectID, oDsAssign, ref sErr);
+				oFunctions.Select_CheckList(iUObjectType, iUObjectID, oDsAssign, ref sErr);
 				FillValues(1);
 			}
 			catch (System.Exception error)
@@ -2019,7 +1998,6 @@ namespace CheckList
 				int iParentId = -1;
 				int iItemType = -1;
 				int iManualAssign = -1;
-				DataRow[] drrows = null;
 
 				Nucleus_GateWay.CheckList.ChecklistTransactionRequest checkListTransactionRequest = new Nucleus_GateWay.CheckList.ChecklistTransactionRequest();
 				Nucleus_GateWay.Utilities.ProcessResponse checklistTransactionResponse = new Nucleus_GateWay.Utilities.ProcessResponse();

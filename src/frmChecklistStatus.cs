@@ -77,10 +77,6 @@ namespace CheckList
 			
 			try
 			{
-                #region Local variables
-                int iRetVal = -1;
-                string sErrMsg = "";                
-                #endregion
 
                 if (oDSChecklists != null)
 				{
@@ -329,7 +325,7 @@ namespace CheckList
             try
             {
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -338,7 +334,6 @@ namespace CheckList
         {
             #region Local Variables
             string sErrMsg = string.Empty;
-            int iIsCheckListClose = 1;            
             CChecklist oCheckList = new CChecklist();
             #endregion
             try
@@ -411,7 +406,7 @@ namespace CheckList
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 
             }
@@ -440,7 +435,7 @@ namespace CheckList
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }

@@ -326,7 +326,6 @@ namespace CheckList
 		/// </summary>
 		private void btnDelete_Click(object sender, System.EventArgs e)
 		{
-			Functions ofrmFunction = new Functions(ref oTools); 
 			try
 			{
 				

@@ -408,7 +408,6 @@ namespace CheckList
 			string sObjType;
 			string[] sSQL = new string[2];
 			string sErr = "";
-            DataSet dsCheckList = new DataSet();
 			// Forces the first kind when nothing is chosen, so SelectedItem below is not null.
 			if(cboObjectType.SelectedIndex == -1)
 				cboObjectType.SelectedIndex = 0;
@@ -551,7 +550,6 @@ namespace CheckList
 
 			string[] sSQL = new string[1];
 
-			DataSet oDsIns = new DataSet();
 
 			try
 			{

@@ -399,7 +399,6 @@ namespace CheckList
         {
 
             DataRow[] rDr = null;
-            DataRow[] rDr_sel = null;
             DataRow[] rDr_orig = null;
             Int32 intCheckListId = -1;
 
@@ -531,7 +530,6 @@ namespace CheckList
                  {
                      if (oProcessResponse != null && oProcessResponse.ProcessDetails != null && oProcessResponse.ProcessDetails.Count > 0)
                      {
-                         List<ProcessDetail> oLstFailedResponse = oProcessResponse.ProcessDetails.Where(x => x.ProcessStatus != 1).ToList();
                          if (oProcessResponse.ProcessDetails[0].ErrorDetails != null && oProcessResponse.ProcessDetails[0].ErrorDetails.Count > 0 && !string.IsNullOrWhiteSpace(oProcessResponse.ProcessDetails[0].ErrorDetails[0].ErrorMsg))
                          {
                              if (oProcessResponse.ObjectInfo != null)
