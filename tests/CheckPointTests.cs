@@ -8,7 +8,7 @@ using Xunit;
 
 namespace CheckList.Tests
 {
-    /// <summary>Checklist data for J9/J10/J12: checklist 100 (group -11 > checkpoint -12, nested group -13 > checkpoint -14;
+    /// <summary>Checklist data for the checkpoint screens and the picker: checklist 100 (group -11 > checkpoint -12, nested group -13 > checkpoint -14;
     /// checkpoint -15) and checklist 200 (checkpoint -21), both set for task type 7; stage 2 of team 1 holds them.</summary>
     static class Chk
     {
@@ -67,7 +67,7 @@ namespace CheckList.Tests
         static DataView Grid(Form f, string sName) { return (DataView)Ui.Get<DevExpress.XtraGrid.GridControl>(f, sName).DataSource; }
 
         [Fact]
-        public void J9_ActiveTab_TickRemarkSaveAndClose()
+        public void ActiveTab_TickRemarkSaveAndClose()
         {
             Chk.Seed();
             Chk.Assign(100, 0, 7);
@@ -105,7 +105,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J9_AssignedTab_AssignCheckpointsAndRemove()
+        public void AssignedTab_AssignCheckpointsAndRemove()
         {
             Chk.Seed();
             Tools oTools = Ui.Login();
@@ -178,7 +178,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J9_CompletedTab_IterationsChecklistsItemsAndAttendedFilter()
+        public void CompletedTab_IterationsChecklistsItemsAndAttendedFilter()
         {
             Chk.Seed();
             Chk.Assign(100, 0, 7);
@@ -211,7 +211,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J9_StageQueries_ReturnTheirRows()
+        public void StageQueries_ReturnTheirRows()
         {
             Chk.Seed();
             Db.Exec("INSERT INTO REV_SERIES_HDR_MST VALUES (4, 'Letters'); INSERT INTO REV_SERIES_DTL_MSTR VALUES (4, 1, 'A'), (4, 2, 'B'), (4, 3, 'C');" +
@@ -228,7 +228,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J9_Rights_DisableAssignedAndSaveButtons()
+        public void Rights_DisableAssignedAndSaveButtons()
         {
             Chk.Seed();
             Db.Exec("INSERT INTO CHECKLIST_RIGHTS VALUES ('bob', 0, 2)");

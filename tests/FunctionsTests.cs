@@ -10,7 +10,7 @@ using Xunit;
 
 namespace CheckList.Tests
 {
-    /// <summary>Functions calls, J10 and J12. Routing 3 of task 12 (type 7) at stage 2 of team 1.</summary>
+    /// <summary>Functions calls, the checklist status list and the picker. Routing 3 of task 12 (type 7) at stage 2 of team 1.</summary>
     public class FunctionsTests
     {
         static int Trn(int iChk)
@@ -56,7 +56,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void UpdateCheckList_OneTransaction_J9SaveAndCloseCarriesStatusBack()
+        public void UpdateCheckList_OneTransaction_SaveAndCloseCarriesStatusBack()
         {
             Chk.Seed();
             int iTrn = Trn(100);
@@ -115,7 +115,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J10_ChecklistStatus_ShowSavePercentageCloseAndStatusBack()
+        public void ChecklistStatus_ShowSavePercentageCloseAndStatusBack()
         {
             Chk.Seed();
             int iTrn = Trn(100), iTrn2 = Trn(200);
@@ -152,7 +152,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J12_Picker_WithoutObjectAndSingleChoiceReplacingTheObjectsOne()
+        public void Picker_WithoutObjectAndSingleChoiceReplacingTheObjectsOne()
         {
             Chk.Seed();
             Tools oTools = Ui.Login();

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace CheckList.Tests
 {
-    /// <summary>The legacy screens J1..J8 and J11 of JOBS.md, driven as a user would.</summary>
+    /// <summary>The legacy screens, driven as a user would.</summary>
     public class LegacyScreensTests
     {
         static TreeList Tree(Form f, string sName) { return Ui.Get<TreeList>(f, sName); }
@@ -25,7 +25,7 @@ namespace CheckList.Tests
         static object[] Ids(string sSQL) { return Db.Rows(sSQL).Rows.Cast<DataRow>().Select(r => r[0]).ToArray(); }
         static string M(string sCode) { return MsgManager.GetMessage(sCode); }
 
-        /// <summary>Answers the checklist picker (J12) by focusing checklist iChk and pressing Select.</summary>
+        /// <summary>Answers the checklist picker by focusing checklist iChk and pressing Select.</summary>
         static Action<Form> Pick(int iChk)
         {
             return f => { Focus(Tree(f, "xtlClassType"), "CHECKLIST_ID", iChk); Ui.Call(f, "btnSelect_Click"); };
@@ -34,7 +34,7 @@ namespace CheckList.Tests
         static void Headers(string sValues) { Db.Exec("INSERT INTO CHKL_HDR_MSTR (CHK_ID, OBJ_TYPE, OBJ_SUBTYPE, DESCR) VALUES " + sValues); }
 
         [Fact]
-        public void J1_HeaderMaster_ListsAddsRenamesDeletes()
+        public void HeaderMaster_ListsAddsRenamesDeletes()
         {
             Db.Reset();
             Headers("(1, 5, 'WF', 'Release'), (2, 5, 'Work Flow', 'Hand-over'), (7, 1, '3', 'Spec'), (3, 3, 'DCR', 'Impact')");
@@ -79,7 +79,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J1_Refusals()
+        public void HeaderMaster_Refusals()
         {
             Db.Reset();
             Headers("(1, 5, 'WF', 'Release')");
@@ -121,7 +121,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J2_CheckItem_AddsPickedItemRenamesDeletes()
+        public void CheckItem_AddsPickedItemRenamesDeletes()
         {
             Db.Reset();
             Headers("(1, 5, 'WF', 'Release')");
@@ -158,7 +158,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J3_ItemMaster_AddsUpdatesDeletesSelects()
+        public void ItemMaster_AddsUpdatesDeletesSelects()
         {
             Db.Reset();
             Db.Exec("INSERT INTO CHKL_ITEMS VALUES (4, 'Signed'), (9, 'Tagged')");
@@ -193,7 +193,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J3_Refusals_AndFirstIdOnEmptyTable()
+        public void ItemMaster_Refusals_AndFirstIdOnEmptyTable()
         {
             Db.Reset();
             Tools oTools = Ui.Login();
@@ -222,7 +222,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J4_ItemsList_AddsChangesRemoves()
+        public void ItemsList_AddsChangesRemoves()
         {
             Db.Reset();
             Headers("(1, 5, 'WF', 'Release')");
@@ -255,7 +255,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J4_SearchMatchesPrefixWhateverItsCase()
+        public void ItemsList_SearchMatchesPrefixWhateverItsCase()
         {
             Db.Reset();
             Db.Exec("INSERT INTO CHKL_ITEMS VALUES (1, 'Alpha'), (2, 'alpine'), (3, 'Beta'), (4, 'Salt')");
@@ -291,7 +291,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J5_ObjCheckListLink_ListsTypesAndLinksPickedChecklist()
+        public void ObjCheckListLink_ListsTypesAndLinksPickedChecklist()
         {
             Db.Reset();
             Headers("(1, 1, '3', 'Spec review'), (2, 1, '3', 'Drawing check')");
@@ -327,7 +327,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J6_ManageCheckList_ObjectLinksAddDeleteUpdate()
+        public void ManageCheckList_ObjectLinksAddDeleteUpdate()
         {
             Db.Reset();
             Headers("(1, 2, '8', 'Build'), (2, 2, '8', 'Test'), (3, 1, '3', 'Spec review')");
@@ -367,7 +367,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J6_ManageCheckList_StageListsChecklistsOfTheObjectsType()
+        public void ManageCheckList_StageListsChecklistsOfTheObjectsType()
         {
             Db.Reset();
             Headers("(1, 1, '3', 'Spec review'), (2, 1, '4', 'Drawing check'), (3, 2, '8', 'Build')");
@@ -393,7 +393,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J7_MasterCheckList_AddWritesTransactionsDeleteRemovesRow()
+        public void MasterCheckList_AddWritesTransactionsDeleteRemovesRow()
         {
             Db.Reset();
             Headers("(1, 2, '8', 'Build'), (2, 2, '8', 'Test')");
@@ -442,7 +442,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J8_UpdateCheckItems_WritesTickedRows()
+        public void UpdateCheckItems_WritesTickedRows()
         {
             SeedTransaction();
             Tools oTools = Ui.Login();
@@ -469,7 +469,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J8_HeaderStatus_AllTicked_None_ReadOnly()
+        public void UpdateCheckItems_HeaderStatus_AllTicked_None_ReadOnly()
         {
             SeedTransaction();
             Tools oTools = Ui.Login();
@@ -490,7 +490,7 @@ namespace CheckList.Tests
         }
 
         [Fact]
-        public void J11_LinkNewOpensSearch_HdrEntryShowsRow()
+        public void LinkNewOpensSearch_HdrEntryShowsRow()
         {
             Db.Reset();
             Tools oTools = Ui.Login();
