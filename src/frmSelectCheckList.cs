@@ -513,7 +513,7 @@ namespace CheckList
                          oProcessResponse = web.Post<ChecklistTransactionRequest, ProcessResponse>("CheckList/ManageManualChecklistAssignment", oReq);
                      }
                  }
-                 if (oProcessResponse != null && oProcessResponse.ProcessDetails[0].ProcessStatus == 1)
+                 if (oProcessResponse != null && oProcessResponse.ProcessDetails[0].ProcessStatus == (int)NucleusEnumerators.ReturnCode_Nucleus.Success)
                  {
                      if (bCallFromCRCN && oDs != null && oDs.Tables.Count > 0 && oDs.Tables[0].Rows.Count > 0)
                      {
