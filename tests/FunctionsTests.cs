@@ -213,5 +213,25 @@ namespace CheckList.Tests
                 Assert.Equal(3, d.Seen.Count);
             }
         }
+
+        [Fact]
+        public void SelectCheckList_ForADocument_ListedOnTheDocumentAndOnItsTransaction()
+        {
+            Chk.Seed();
+            Tools oTools = Ui.Login();
+            var oFunctions = new Functions(ref oTools);
+            int iTrn = 0;
+            string sDesc = "", sErr = "";
+            object[] oShown = null;
+            using (new Dialogs(f => { if (f is frmSelectCheckList) { Chk.Tree(f, "xtlClassType").FocusedNode = Chk.Tree(f, "xtlClassType").FindNodeByKeyID(200); Ui.Call(f, "btnSelect_Click"); } else oShown = Nodes(f, "xtlActiveChecklist", "ITEM_DESCRIPTION"); }))
+            {
+                Assert.Equal(1, oFunctions.SelectCheckList(ObjectType.Document, 500, ref iTrn, ref sDesc, ref sErr));
+                Assert.Equal(1, oFunctions.ShowCheckListTrans(sDesc, iTrn, true, true, ref sErr));
+            }
+            Assert.Equal(new object[] { "Safety checks" }, oShown);
+            var oDocument = Ui.Show(new frmCheckPointUpdations(0, 500, ref oTools, false));
+            Assert.Equal(new object[] { "Safety checks" }, Nodes(oDocument, "xtlActiveChecklist", "ITEM_DESCRIPTION"));
+            oDocument.Close();
+        }
     }
 }

@@ -10,10 +10,10 @@ namespace WBizLogics
     /// </summary>
     public class CChecklist
     {
-        // started checklists (t) with their root rows (r); the object: OBJECT_TYPE @p0, OBJECT_ID @p1, CHECKLIST_STATUS @p2,
-        // and with @p3 > 0 the transaction CHKL_TRN_ID @p3 only
+        // started checklists (t) with their root rows (r) in CHECKLIST_STATUS @p2; the object: OBJECT_TYPE @p0, OBJECT_ID @p1,
+        // or with @p3 > 0 the transaction CHKL_TRN_ID @p3, whatever its object
         private const string sTriggers = " FROM CHECKLIST_TRIGGER t LEFT JOIN CHECKLIST_TRIGGER_ITEM r ON r.CHECKLIST_TRIGGER_ID = t.CHECKLIST_TRIGGER_ID AND r.ITEM_LEVEL = 0";
-        private const string sWhere = " WHERE t.OBJECT_TYPE = @p0 AND t.OBJECT_ID = @p1 AND t.CHECKLIST_STATUS = @p2 AND (@p3 < 1 OR t.CHKL_TRN_ID = @p3)";
+        private const string sWhere = " WHERE (@p3 < 1 AND t.OBJECT_TYPE = @p0 AND t.OBJECT_ID = @p1 OR t.CHKL_TRN_ID = @p3) AND t.CHECKLIST_STATUS = @p2";
         private const string sTriggerItems = " FROM CHECKLIST_TRIGGER_ITEM i JOIN CHECKLIST_TRIGGER t ON t.CHECKLIST_TRIGGER_ID = i.CHECKLIST_TRIGGER_ID" + sWhere +
             " ORDER BY i.CHECKLIST_TRIGGER_ID, i.ITEM_LEVEL, i.CHECKLIST_ITEM_ID DESC";
 
@@ -25,7 +25,7 @@ namespace WBizLogics
         }
 
         /// <summary>Tables[0] the object's active checklists, Tables[1] their items; with iRoutingID > 0 those of that routing;
-        /// with iChecklistTransID > 0 that transaction's only.</summary>
+        /// with iChecklistTransID > 0 that transaction's, whatever its object.</summary>
         public int GetActiveCheckList(int iObjectType, int iObjectID, ref DataSet roDs, ref Tools roTools, ref string rsErr, int iRoutingID, bool bFromWorkflow, int iChecklistTransID)
         {
             string[] sSQL = {
@@ -69,9 +69,11 @@ namespace WBizLogics
             DataSet oDs = null;
             try
             {
+                // the started checklist numbers its object as the checkpoint screen does: 0 Document, 1 Task (a routing stays 5)
+                int iTriggerObjectType = iObjectType == CheckList.ObjectType.Document || iObjectType == CheckList.ObjectType.Task ? iObjectType - 1 : iObjectType;
                 string[] sSQL = { "*,WITH n AS (INSERT INTO CHKL_TRN_HDR (CHKL_ID, OBJ_TYPE, OBJ_ID, GENO_KEY, DESCR) SELECT CHK_ID, @p0, @p1, @p2, DESCR FROM CHKL_HDR_MSTR WHERE CHK_ID = @p3 RETURNING CHKL_TRN_ID)" +
-                    " SELECT CHKL_TRN_ID, CHECKLIST_START(@p3, @p0, @p1, NULL, CHKL_TRN_ID) FROM n" };
-                if (oTools.GetData(oTools.Native, sSQL, new object[] { iObjectType, iObjectID, iGenoKey, iCheckListID }, ref oDs, ref rsErr) != 1)
+                    " SELECT CHKL_TRN_ID, CHECKLIST_START(@p3, @p4, @p1, NULL, CHKL_TRN_ID) FROM n" };
+                if (oTools.GetData(oTools.Native, sSQL, new object[] { iObjectType, iObjectID, iGenoKey, iCheckListID, iTriggerObjectType }, ref oDs, ref rsErr) != 1)
                     return CEnum.ReturnCodes.E_FAILED;
                 if (oDs.Tables[0].Rows.Count == 0)
                 {
