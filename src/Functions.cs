@@ -230,9 +230,6 @@ namespace CheckList
             {
                 frmCheckPointUpdations objFrmCheckListStatus = new frmCheckPointUpdations(sCheckListDesc, iCheckList_Trans_Id, IsEditable, iShowMessage, ref oTools);
                 objFrmCheckListStatus.StartPosition = FormStartPosition.CenterScreen;
-                sSQL = new string[] { "*,SELECT OBJ_ID FROM CHKL_TRN_HDR WHERE CHKL_TRN_ID = @p0" };
-                if (oTools.GetData(oTools.Native, sSQL, new object[] { iCheckList_Trans_Id }, ref oDs, ref rsErr) == 1 && oDs.Tables[0].Rows.Count > 0)
-                    objFrmCheckListStatus.iRouting_ID = Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString());
                 objFrmCheckListStatus.ShowDialog();
                 objFrmCheckListStatus.Dispose();
                 iRet = 1;
